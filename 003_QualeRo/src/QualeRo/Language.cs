@@ -1,0 +1,12 @@
+using QualeRo.Settings;
+
+namespace QualeRo
+{
+    internal enum Language
+    {
+        English,
+        Russian,
+        Chinese,
+        Piglatin
+    }
+}

@@ -1,0 +1,764 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+namespace QualeRo
+{
+	internal sealed partial class LocalService {
+	/// <summary>
+	/// Contract of the local licensing service. Each operation has matching _args and _result
+	/// records in this class that carry its parameters and return value over the wire.
+	/// </summary>
+	public interface ILicensingService
+	{
+		bool IsAuthenticated();
+		bool IsLicensed();
+		bool IsActive();
+		bool ValidateCredentials(string name, string value);
+		ForceSignIn ForceSignIn(string name, string value, List<string> licenseKeys);
+		void ClearSession();
+		void SignOut();
+		string GetUserName();
+		string GetServerVersion();
+		string GetHostName();
+		int GetLicenseCount();
+		/// <summary>
+		/// CountRights has two overloads. This one takes lists of values per key and returns a
+		/// count. The one further down takes single values per key and returns nothing.
+		/// </summary>
+		int CountRights(string name, Dictionary<string, List<string>> values);
+		int CountEntitlements(string name, Dictionary<string, List<string>> values);
+		Ticket RequestTicket(string name, Dictionary<string, List<string>> values);
+		Rights GetRights(string name);
+		string GetLicenseKey(string name, string value);
+		bool CheckEntitlement(string name, string value, string option);
+		Entitlement GrantEntitlement(string name, string value, bool flag);
+		Entitlement GetEntitlement(string name);
+		void SaveLicenseRecord(string name, string value, string option, string detail, Dictionary<string, string> properties, List<string> items);
+		void CountRights(string name, Dictionary<string, string> properties);
+		string GetMachineId();
+		string GetSessionId();
+		string GetUserSetting(string name);
+		void SetStatus(string name);
+		RunPermission GetRunPermission(string name, string value, string option);
+		/// <summary>
+		/// The bounding box is passed as four separate doubles, and the image size as a width and
+		/// height in pixels. Each of these travels as its own numbered field in
+		/// renderServerImage_args.
+		/// </summary>
+		byte[] RenderServerImage(string type, string url, string layerId, double minx, double miny, double maxx, double maxy, string coordSystem, string imageType, int width, int height);
+		void SetFlag(string name, string value, bool flag);
+		void SetNumber(string name, string value, int number);
+		void SetCount(string name, int count);
+		bool IsValid(string name);
+		LicenseMigration MigrateLicenses(List<string> licenseKeys);
+		MXDepositInfo GetDepositInfo(string name, string value);
+		void RecordEvent(string name, string value, string option, string detail);
+	}
+		internal sealed partial class renderServerImage_args : RecordBase, IRecord {
+			/// <summary>
+			/// Writes only the fields marked set in __isset. String fields must also be non-null. A
+			/// record with nothing set still writes a valid empty struct. The field ids 1 to 11 are
+			/// what a reader matches on, so they must stay stable even if fields are reordered
+			/// here.
+			/// </summary>
+			public void Write(IProtocol protocol)
+			{
+				protocol.jx();
+				try
+				{
+					StructHeader structHeader = new StructHeader(StringTable.qv(334898147));
+					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					// One header value is reused for every field. Each block fully resets its
+					// name, type and id before writing it, so no state leaks from the previous
+					// field.
+					FieldHeader field = default(FieldHeader);
+					if (GetServiceType() != null && __isset.type) {
+						field.fm(StringTable.qv(334898579));
+						field.fm(TypeCode.String);
+						field.fm((short)1);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetServiceType());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (GetUrl() != null && __isset.url) {
+						field.fm(StringTable.qv(334892280));
+						field.fm(TypeCode.String);
+						field.fm((short)2);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetUrl());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (GetLayerId() != null && __isset.layerId) {
+						field.fm(StringTable.qv(334898052));
+						field.fm(TypeCode.String);
+						field.fm((short)3);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetLayerId());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					// Doubles and ints have no null state. Only the isset flag decides whether
+					// they go out, so a coordinate that was explicitly set to 0.0 is still
+					// written.
+					if (__isset.minx) {
+						field.fm(StringTable.qv(334898070));
+						field.fm(TypeCode.Double);
+						field.fm((short)4);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetMinX());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (__isset.miny) {
+						field.fm(StringTable.qv(334898077));
+						field.fm(TypeCode.Double);
+						field.fm((short)5);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetMinY());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (__isset.maxx) {
+						field.fm(StringTable.qv(334898080));
+						field.fm(TypeCode.Double);
+						field.fm((short)6);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetMaxX());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (__isset.maxy) {
+						field.fm(StringTable.qv(334898103));
+						field.fm(TypeCode.Double);
+						field.fm((short)7);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetMaxY());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (GetCoordSystem() != null && __isset.coordSystem) {
+						field.fm(StringTable.qv(334898106));
+						field.fm(TypeCode.String);
+						field.fm((short)8);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetCoordSystem());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (GetImageType() != null && __isset.imageType) {
+						field.fm(StringTable.qv(334897736));
+						field.fm(TypeCode.String);
+						field.fm((short)9);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__n2d03dd4bf377f98b6b132079(GetImageType());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					// Width and height are sent as 32-bit integers. Their values are passed
+					// through unchecked, so zero or negative sizes reach the other side as given.
+					if (__isset.width) {
+						field.fm(StringTable.qv(334897752));
+						field.fm(TypeCode.I32);
+						field.fm((short)10);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__nff338a2545d80675dc0f0308(GetWidth());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					if (__isset.height) {
+						field.fm(StringTable.qv(334897772));
+						field.fm(TypeCode.I32);
+						field.fm((short)11);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						protocol.__nff338a2545d80675dc0f0308(GetHeight());
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					// The closing calls run only after the last field, in this order. Leaving one
+					// out would leave a reader looking for more fields.
+					protocol.__n5da664427ae35d4614e7f81c();
+					protocol.__ne75bafe81b99a9931a623258();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			/// <summary>
+			/// Produces "name(field, field, ...)" from the set fields only. The separator goes
+			/// before every field except the first. For example, with only url and width set, it
+			/// yields the prefix, url, separator, width, and then ')'.
+			/// </summary>
+			public override string ToString()
+			{
+				StringBuilder builder = new StringBuilder(StringTable.qv(334897777));
+				bool first = true;
+				if (GetServiceType() != null && __isset.type) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334898255));
+					builder.Append(GetServiceType());
+				}
+				if (GetUrl() != null && __isset.url) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334892202));
+					builder.Append(GetUrl());
+				}
+				if (GetLayerId() != null && __isset.layerId) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897683));
+					builder.Append(GetLayerId());
+				}
+				if (__isset.minx) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897699));
+					builder.Append(GetMinX());
+				}
+				if (__isset.miny) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897716));
+					builder.Append(GetMinY());
+				}
+				if (__isset.maxx) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897721));
+					builder.Append(GetMaxX());
+				}
+				if (__isset.maxy) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897866));
+					builder.Append(GetMaxY());
+				}
+				if (GetCoordSystem() != null && __isset.coordSystem) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897887));
+					builder.Append(GetCoordSystem());
+				}
+				if (GetImageType() != null && __isset.imageType) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897899));
+					builder.Append(GetImageType());
+				}
+				if (__isset.width) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897913));
+					builder.Append(GetWidth());
+				}
+				if (__isset.height) {
+					if (!first) {
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897803));
+					builder.Append(GetHeight());
+				}
+				builder.Append(')');
+				return builder.ToString();
+			}
+			/// <summary>
+			/// One flag per field. All flags start false, so a freshly constructed record writes
+			/// and prints no fields until its setters are called.
+			/// </summary>
+			[Serializable]
+			public struct Isset {
+				public bool type;
+				public bool url;
+				public bool layerId;
+				public bool minx;
+				public bool miny;
+				public bool maxx;
+				public bool maxy;
+				public bool coordSystem;
+				public bool imageType;
+				public bool width;
+				public bool height;
+			}
+		}
+
+		[Serializable]
+		internal sealed class renderServerImage_result : RecordBase, IRecord {
+			private byte[] _success;
+			private QualeRoError _error;
+			public LocalService.renderServerImage_result.Isset __isset;
+			public renderServerImage_result() {
+			}
+			public byte[] GetSuccess()
+			{
+				return _success;
+			}
+			/// <summary>
+			/// Setters raise the isset flag even when given null. Write and ToString still skip a
+			/// null value.
+			/// </summary>
+			public void SetSuccess(byte[] value)
+			{
+				__isset.success = true;
+				_success = value;
+			}
+			public QualeRoError GetError()
+			{
+				return _error;
+			}
+			public void SetError(QualeRoError value)
+			{
+				__isset.error = true;
+				_error = value;
+			}
+			/// <summary>
+			/// Reads fields until a Stop header arrives. An unknown id, or a known id with an
+			/// unexpected type, is skipped rather than rejected. This lets a peer with extra or
+			/// changed fields still be read. Each field is closed by the same call whether it was
+			/// read or skipped.
+			/// </summary>
+			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					protocol.__nd958c21553522e2692fa1a5f();
+					while (true)
+					{
+						FieldHeader field = protocol.__n34649c4298847c72d682052c();
+						if (field.fn() == TypeCode.Stop) {
+							break;
+						}
+						switch (field.fo())
+						{
+						case 0:
+							if (field.fn() == TypeCode.String)
+							{
+								// The image bytes arrive under the String type code. The byte
+								// payload shares the string wire type.
+								SetSuccess(protocol.__n475c8ca7348f7fa415c7a187());
+							} else {
+								SkipHelper.jz(protocol, field.fn());
+							}
+							break;
+						case 1:
+							if (field.fn() == TypeCode.Struct)
+							{
+								{
+									// The error object is registered first and then filled from
+									// the stream. If reading it throws, the result still holds a
+									// partly read error.
+									SetError(new QualeRoError());
+									GetError().__n5fe08e86838aedd74caa7ef0(protocol);
+								} } else {
+								SkipHelper.jz(protocol, field.fn());
+							}
+							break;
+						default:
+							SkipHelper.jz(protocol, field.fn());
+							break;
+						}
+						protocol.__n0e0a1d51d4e6ce0440d1b722();
+					}
+					protocol.__n5a222ac843060f4bdbd9f819();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public void Write(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					StructHeader structHeader = new StructHeader(StringTable.qv(334897818));
+					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					FieldHeader field = default(FieldHeader);
+					// Success is checked first, and error is considered only when success was
+					// never set. If both flags are set, only the image goes out. If success is set
+					// but null, neither field is written.
+					if (__isset.success) {
+						if (GetSuccess() != null) {
+							field.fm(StringTable.qv(334892156));
+							field.fm(TypeCode.String);
+							field.fm((short)0);
+							protocol.__n2d03dd4bf377f98b6b132079(field);
+							protocol.__n2d03dd4bf377f98b6b132079(GetSuccess());
+							protocol.__n048a25c02e01baf0c2ca5ecf();
+						}
+					} else if (__isset.error) {
+						if (GetError() != null) {
+							field.fm(StringTable.qv(334893011));
+							field.fm(TypeCode.Struct);
+							field.fm((short)1);
+							protocol.__n2d03dd4bf377f98b6b132079(field);
+							GetError().Write(protocol);
+							protocol.__n048a25c02e01baf0c2ca5ecf();
+						}
+					}
+					protocol.__n5da664427ae35d4614e7f81c();
+					protocol.__ne75bafe81b99a9931a623258();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public override string ToString()
+			{
+				StringBuilder builder = new StringBuilder(StringTable.qv(334897853));
+				bool first = true;
+				if (GetSuccess() != null && __isset.success) {
+					if (!first)
+					{
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334892086));
+					// Appending a byte array prints its type name, not its contents. This keeps
+					// large images out of the text.
+					builder.Append(GetSuccess());
+				}
+				if (GetError() != null && __isset.error) {
+					if (!first)
+					{
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334892230));
+					builder.Append(GetError() == null ? StringTable.qv(334892232) : GetError().ToString());
+				}
+				builder.Append(')');
+				return builder.ToString();
+			}
+			[Serializable]
+			public struct Isset {
+				public bool success;
+				public bool error;
+			}
+		}
+
+		[Serializable]
+		internal sealed class signIn_args : RecordBase, IRecord {
+			public signIn_args() {
+			}
+			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					protocol.__nd958c21553522e2692fa1a5f();
+					while (true)
+					{
+						FieldHeader field = protocol.__n34649c4298847c72d682052c();
+						if (field.fn() == TypeCode.Stop) {
+							break;
+						}
+						// The id is read but not used, because every field is skipped regardless
+						// of its id.
+						field.fo();
+						SkipHelper.jz(protocol, field.fn());
+						protocol.__n0e0a1d51d4e6ce0440d1b722();
+					}
+					protocol.__n5a222ac843060f4bdbd9f819();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public void Write(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					StructHeader structHeader = new StructHeader(StringTable.qv(334897501));
+					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					protocol.__n5da664427ae35d4614e7f81c();
+					protocol.__ne75bafe81b99a9931a623258();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public override string ToString()
+			{
+				StringBuilder builder = new StringBuilder(StringTable.qv(334897515));
+				builder.Append(')');
+				return builder.ToString();
+			}
+		}
+
+		[Serializable]
+		internal sealed class signOut_args : RecordBase, IRecord {
+			public signOut_args() {
+			}
+			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					protocol.__nd958c21553522e2692fa1a5f();
+					while (true)
+					{
+						FieldHeader field = protocol.__n34649c4298847c72d682052c();
+						if (field.fn() == TypeCode.Stop) {
+							break;
+						}
+						field.fo();
+						SkipHelper.jz(protocol, field.fn());
+						protocol.__n0e0a1d51d4e6ce0440d1b722();
+					}
+					protocol.__n5a222ac843060f4bdbd9f819();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public void Write(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					StructHeader structHeader = new StructHeader(StringTable.qv(334897414));
+					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					protocol.__n5da664427ae35d4614e7f81c();
+					protocol.__ne75bafe81b99a9931a623258();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public override string ToString()
+			{
+				StringBuilder builder = new StringBuilder(StringTable.qv(334897429));
+				builder.Append(')');
+				return builder.ToString();
+			}
+		}
+
+		[Serializable]
+		internal sealed class surrenderLicenseKeys_args : RecordBase, IRecord {
+			private List<string> _listOfLicenseKeys;
+			public LocalService.surrenderLicenseKeys_args.Isset __isset;
+			public surrenderLicenseKeys_args() {
+			}
+			public List<string> GetListOfLicenseKeys()
+			{
+				return _listOfLicenseKeys;
+			}
+			public void SetListOfLicenseKeys(List<string> value)
+			{
+				__isset.listOfLicenseKeys = true;
+				_listOfLicenseKeys = value;
+			}
+			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					protocol.__nd958c21553522e2692fa1a5f();
+					while (true)
+					{
+						FieldHeader field = protocol.__n34649c4298847c72d682052c();
+						if (field.fn() == TypeCode.Stop) {
+							break;
+						}
+						switch (field.fo())
+						{
+						case 1:
+							if (field.fn() == TypeCode.List)
+							{
+								{
+									// A fresh list replaces any earlier one, so a repeated field 1
+									// keeps only the last list read. The header count drives the
+									// loop, and duplicates and empty strings are kept as sent. A
+									// count of zero gives an empty list, not null.
+									SetListOfLicenseKeys(new List<string>());
+									ListHeader list = protocol.__n2fc79686ec4bfafe1c4716fd();
+									for (int i = 0; i < list.hw(); ++i)
+									{
+										string licenseKey = protocol.__nc637a8cce02d27647e498dcc();
+										GetListOfLicenseKeys().Add(licenseKey);
+									}
+									protocol.__n70cf0f06e6f9fb0da062f16d();
+								} } else {
+								SkipHelper.jz(protocol, field.fn());
+							}
+							break;
+						default:
+							SkipHelper.jz(protocol, field.fn());
+							break;
+						}
+						protocol.__n0e0a1d51d4e6ce0440d1b722();
+					}
+					protocol.__n5a222ac843060f4bdbd9f819();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public void Write(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					StructHeader structHeader = new StructHeader(StringTable.qv(334897441));
+					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					FieldHeader field = default(FieldHeader);
+					if (GetListOfLicenseKeys() != null && __isset.listOfLicenseKeys) {
+						field.fm(StringTable.qv(334897601));
+						field.fm(TypeCode.List);
+						field.fm((short)1);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						// The element count in the list header is taken from Count before the
+						// loop. The list must not change while it is being written, or the header
+						// and the elements would disagree.
+						protocol.__n2d03dd4bf377f98b6b132079(new ListHeader(TypeCode.String, GetListOfLicenseKeys().Count));
+						foreach (string licenseKey in GetListOfLicenseKeys())
+						{
+							protocol.__n2d03dd4bf377f98b6b132079(licenseKey);
+						}
+						protocol.__n5868c153542715bf2d1d8441();
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					protocol.__n5da664427ae35d4614e7f81c();
+					protocol.__ne75bafe81b99a9931a623258();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public override string ToString()
+			{
+				StringBuilder builder = new StringBuilder(StringTable.qv(334897625));
+				bool first = true;
+				if (GetListOfLicenseKeys() != null && __isset.listOfLicenseKeys) {
+					if (!first)
+					{
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334897542));
+					// Appending a List prints its type name, not the keys.
+					builder.Append(GetListOfLicenseKeys());
+				}
+				builder.Append(')');
+				return builder.ToString();
+			}
+			[Serializable]
+			public struct Isset {
+				public bool listOfLicenseKeys;
+			}
+		}
+
+		[Serializable]
+		internal sealed class surrenderLicenseKeys_result : RecordBase, IRecord {
+			private LicenseMigration _success;
+			public LocalService.surrenderLicenseKeys_result.Isset __isset;
+			public surrenderLicenseKeys_result() {
+			}
+			public LicenseMigration GetSuccess()
+			{
+				return _success;
+			}
+			public void SetSuccess(LicenseMigration value)
+			{
+				__isset.success = true;
+				_success = value;
+			}
+			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					protocol.__nd958c21553522e2692fa1a5f();
+					while (true)
+					{
+						FieldHeader field = protocol.__n34649c4298847c72d682052c();
+						if (field.fn() == TypeCode.Stop) {
+							break;
+						}
+						switch (field.fo())
+						{
+						case 0:
+							if (field.fn() == TypeCode.Struct)
+							{
+								{
+									SetSuccess(new LicenseMigration());
+									GetSuccess().__n5fe08e86838aedd74caa7ef0(protocol);
+								} } else {
+								SkipHelper.jz(protocol, field.fn());
+							}
+							break;
+						default:
+							SkipHelper.jz(protocol, field.fn());
+							break;
+						}
+						protocol.__n0e0a1d51d4e6ce0440d1b722();
+					}
+					protocol.__n5a222ac843060f4bdbd9f819();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public void Write(IProtocol protocol) {
+				protocol.jx();
+				try
+				{
+					StructHeader structHeader = new StructHeader(StringTable.qv(334897564));
+					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					FieldHeader field = default(FieldHeader);
+					// The isset flag is tested before the null check, the reverse of the other
+					// records. Either order yields the same output.
+					if (__isset.success && GetSuccess() != null) {
+						field.fm(StringTable.qv(334892156));
+						field.fm(TypeCode.Struct);
+						field.fm((short)0);
+						protocol.__n2d03dd4bf377f98b6b132079(field);
+						GetSuccess().Write(protocol);
+						protocol.__n048a25c02e01baf0c2ca5ecf();
+					}
+					protocol.__n5da664427ae35d4614e7f81c();
+					protocol.__ne75bafe81b99a9931a623258();
+				}
+				finally
+				{
+					protocol.jy();
+				}
+			}
+			public override string ToString()
+			{
+				StringBuilder builder = new StringBuilder(StringTable.qv(334897594));
+				bool first = true;
+				if (GetSuccess() != null && __isset.success) {
+					if (!first)
+					{
+						builder.Append(StringTable.qv(334889800));
+					}
+					first = false;
+					builder.Append(StringTable.qv(334892086));
+					builder.Append(GetSuccess() == null ? StringTable.qv(334892232) : GetSuccess().ToString());
+				}
+				builder.Append(')');
+				return builder.ToString();
+			}
+			[Serializable]
+			public struct Isset {
+				public bool success;
+			}
+		}
+	}
+}
