@@ -59,30 +59,30 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 0:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   // The new Rights is stored before it is filled in. If its Read throws, success
                   // is already flagged and holds a partly read object.
                   this.Success(new Rights());
                   this.Success().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               case 1:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   this.Error(new QualeRoError());
                   this.Error().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             // Each field read must be closed before the next header is read, including after a
@@ -110,8 +110,8 @@ namespace QualeRo
           // is dropped.
           if (this.__isset.success) {
             if (this.Success() != null) {
-              field.Name("success");
-              field.Type(TypeCode.Struct);
+              field.Name = "success";
+              field.Type = TypeCode.Struct;
               field.Id(0);
               oprot.WriteFieldBegin(field);
               this.Success().Write(oprot);
@@ -119,8 +119,8 @@ namespace QualeRo
             }
           } else if (this.__isset.error) {
             if (this.Error() != null) {
-              field.Name("error");
-              field.Type(TypeCode.Struct);
+              field.Name = "error";
+              field.Type = TypeCode.Struct;
               field.Id(1);
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
@@ -168,19 +168,19 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 1:
-                if (field.Type() == TypeCode.String) {
+                if (field.Type == TypeCode.String) {
                   this.ProductName(iprot.ReadString());
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -201,8 +201,8 @@ namespace QualeRo
           // Requires both a non-null value and the flag. A flagged null is left out rather than
           // written as an empty string.
           if (this.ProductName() != null && __isset.productName) {
-            field.Name("productName");
-            field.Type(TypeCode.String);
+            field.Name = "productName";
+            field.Type = TypeCode.String;
             field.Id(1);
             oprot.WriteFieldBegin(field);
             oprot.WriteString(ProductName());
@@ -277,27 +277,27 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 0:
-                if (field.Type() == TypeCode.I32) {
+                if (field.Type == TypeCode.I32) {
                   this.Success(iprot.ReadI32());
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               case 1:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   this.Error(new QualeRoError());
                   this.Error().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -318,16 +318,16 @@ namespace QualeRo
           // Unlike the reference-typed replies, there is no null check here. Once flagged, the
           // integer is always written, including 0.
           if (this.__isset.success) {
-            field.Name("success");
-            field.Type(TypeCode.I32);
+            field.Name = "success";
+            field.Type = TypeCode.I32;
             field.Id(0);
             oprot.WriteFieldBegin(field);
             oprot.WriteI32(Success());
             oprot.WriteFieldEnd();
           } else if (this.__isset.error) {
             if (this.Error() != null) {
-              field.Name("error");
-              field.Type(TypeCode.Struct);
+              field.Name = "error";
+              field.Type = TypeCode.Struct;
               field.Id(1);
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
@@ -411,19 +411,19 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 1:
-                if (field.Type() == TypeCode.String) {
+                if (field.Type == TypeCode.String) {
                   this.ServiceName(iprot.ReadString());
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               case 2:
-                if (field.Type() == TypeCode.Map) {
+                if (field.Type == TypeCode.Map) {
                   {
                     // A fresh dictionary replaces any earlier value, so if field 2 appears twice,
                     // only the last occurrence is kept.
@@ -431,14 +431,14 @@ namespace QualeRo
                     MapHeader _map4 = iprot.ReadMapBegin();
                     // Loops over the count given in the header. A count of 0 yields an empty
                     // dictionary that is still flagged as set.
-                    for (int _i5 = 0; _i5 < _map4.Count(); ++_i5) {
+                    for (int _i5 = 0; _i5 < _map4.GetCount(); ++_i5) {
                       string _key6;
                       List<string> _val7;
                       _key6 = iprot.ReadString();
                       {
                         _val7 = new List<string>();
                         ListHeader _list8 = iprot.ReadListBegin();
-                        for (int _i9 = 0; _i9 < _list8.Count(); ++_i9) {
+                        for (int _i9 = 0; _i9 < _list8.GetCount(); ++_i9) {
                           string _elem10;
                           _elem10 = iprot.ReadString();
                           _val7.Add(_elem10);
@@ -452,11 +452,11 @@ namespace QualeRo
                     iprot.ReadMapEnd();
                   }
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -478,16 +478,16 @@ namespace QualeRo
           oprot.WriteStructBegin(struc);
           FieldHeader field = new FieldHeader();
           if (this.ServiceName() != null && __isset.serviceName) {
-            field.Name("serviceName");
-            field.Type(TypeCode.String);
+            field.Name = "serviceName";
+            field.Type = TypeCode.String;
             field.Id(1);
             oprot.WriteFieldBegin(field);
             oprot.WriteString(ServiceName());
             oprot.WriteFieldEnd();
           }
           if (this.Parameters() != null && __isset.parameters) {
-            field.Name("parameters");
-            field.Type(TypeCode.Map);
+            field.Name = "parameters";
+            field.Type = TypeCode.Map;
             field.Id(2);
             oprot.WriteFieldBegin(field);
             {
@@ -582,27 +582,27 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 0:
-                if (field.Type() == TypeCode.String) {
+                if (field.Type == TypeCode.String) {
                   this.Success(iprot.ReadString());
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               case 1:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   this.Error(new QualeRoError());
                   this.Error().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -624,8 +624,8 @@ namespace QualeRo
           // carry no fields at all.
           if (this.__isset.success) {
             if (this.Success() != null) {
-              field.Name("success");
-              field.Type(TypeCode.String);
+              field.Name = "success";
+              field.Type = TypeCode.String;
               field.Id(0);
               oprot.WriteFieldBegin(field);
               oprot.WriteString(Success());
@@ -633,8 +633,8 @@ namespace QualeRo
             }
           } else if (this.__isset.error) {
             if (this.Error() != null) {
-              field.Name("error");
-              field.Type(TypeCode.Struct);
+              field.Name = "error";
+              field.Type = TypeCode.Struct;
               field.Id(1);
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
@@ -706,19 +706,19 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 1:
-                if (field.Type() == TypeCode.String) {
+                if (field.Type == TypeCode.String) {
                   this.Rights(iprot.ReadString());
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -739,8 +739,8 @@ namespace QualeRo
           // The field is sent only when it is non-null and flagged. Otherwise the request has no
           // fields.
           if (this.Rights() != null && __isset.rights) {
-            field.Name("rights");
-            field.Type(TypeCode.String);
+            field.Name = "rights";
+            field.Type = TypeCode.String;
             field.Id(1);
             oprot.WriteFieldBegin(field);
             oprot.WriteString(Rights());
@@ -808,27 +808,27 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 0:
-                if (field.Type() == TypeCode.String) {
+                if (field.Type == TypeCode.String) {
                   this.Success(iprot.ReadString());
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               case 1:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   this.Error(new QualeRoError());
                   this.Error().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -850,8 +850,8 @@ namespace QualeRo
           // never flagged.
           if (this.__isset.success) {
             if (this.Success() != null) {
-              field.Name("success");
-              field.Type(TypeCode.String);
+              field.Name = "success";
+              field.Type = TypeCode.String;
               field.Id(0);
               oprot.WriteFieldBegin(field);
               oprot.WriteString(Success());
@@ -859,8 +859,8 @@ namespace QualeRo
             }
           } else if (this.__isset.error) {
             if (this.Error() != null) {
-              field.Name("error");
-              field.Type(TypeCode.Struct);
+              field.Name = "error";
+              field.Type = TypeCode.Struct;
               field.Id(1);
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
@@ -917,12 +917,12 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -995,27 +995,27 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 0:
-                if (field.Type() == TypeCode.String) {
+                if (field.Type == TypeCode.String) {
                   this.Success(iprot.ReadString());
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               case 1:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   this.Error(new QualeRoError());
                   this.Error().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -1036,8 +1036,8 @@ namespace QualeRo
           // Success and error are mutually exclusive on the wire, even if both are set in memory.
           if (this.__isset.success) {
             if (this.Success() != null) {
-              field.Name("success");
-              field.Type(TypeCode.String);
+              field.Name = "success";
+              field.Type = TypeCode.String;
               field.Id(0);
               oprot.WriteFieldBegin(field);
               oprot.WriteString(Success());
@@ -1045,8 +1045,8 @@ namespace QualeRo
             }
           } else if (this.__isset.error) {
             if (this.Error() != null) {
-              field.Name("error");
-              field.Type(TypeCode.Struct);
+              field.Name = "error";
+              field.Type = TypeCode.Struct;
               field.Id(1);
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
@@ -1100,12 +1100,12 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -1175,30 +1175,30 @@ namespace QualeRo
           iprot.ReadStructBegin();
           while (true) {
             field = iprot.ReadFieldBegin();
-            if (field.Type() == TypeCode.Stop) {
+            if (field.Type == TypeCode.Stop) {
               break;
             }
             switch (field.Id()) {
               case 0:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   // As with Rights, the new MXDepositInfo is stored before it is read, so a failed
                   // read leaves a partly filled object flagged as success.
                   this.Success(new MXDepositInfo());
                   this.Success().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               case 1:
-                if (field.Type() == TypeCode.Struct) {
+                if (field.Type == TypeCode.Struct) {
                   this.Error(new QualeRoError());
                   this.Error().Read(iprot);
                 } else {
-                  SkipHelper.Skip(iprot, field.Type());
+                  SkipHelper.Skip(iprot, field.Type);
                 }
                 break;
               default:
-                SkipHelper.Skip(iprot, field.Type());
+                SkipHelper.Skip(iprot, field.Type);
                 break;
             }
             iprot.ReadFieldEnd();
@@ -1219,8 +1219,8 @@ namespace QualeRo
           // Success is chosen over error. A flagged null success suppresses the error as well.
           if (this.__isset.success) {
             if (this.Success() != null) {
-              field.Name("success");
-              field.Type(TypeCode.Struct);
+              field.Name = "success";
+              field.Type = TypeCode.Struct;
               field.Id(0);
               oprot.WriteFieldBegin(field);
               this.Success().Write(oprot);
@@ -1228,8 +1228,8 @@ namespace QualeRo
             }
           } else if (this.__isset.error) {
             if (this.Error() != null) {
-              field.Name("error");
-              field.Type(TypeCode.Struct);
+              field.Name = "error";
+              field.Type = TypeCode.Struct;
               field.Id(1);
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);

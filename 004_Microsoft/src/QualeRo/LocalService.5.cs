@@ -10,13 +10,6 @@ namespace QualeRo
 
     internal sealed partial class getRights_result : RecordBase, IRecord
     {
-
-      [Serializable]
-      public struct Isset {
-        public bool success;
-        public bool error;
-      }
-
       public override string ToString() {
         StringBuilder __sb = new StringBuilder("getRights_result(");
         bool __first = true;

@@ -275,24 +275,6 @@ namespace QualeRo
 				builder.Append(')');
 				return builder.ToString();
 			}
-			/// <summary>
-			/// One flag per field. All flags start false, so a freshly constructed record writes
-			/// and prints no fields until its setters are called.
-			/// </summary>
-			[Serializable]
-			public struct Isset {
-				public bool type;
-				public bool url;
-				public bool layerId;
-				public bool minx;
-				public bool miny;
-				public bool maxx;
-				public bool maxy;
-				public bool coordSystem;
-				public bool imageType;
-				public bool width;
-				public bool height;
-			}
 		}
 
 		[Serializable]
