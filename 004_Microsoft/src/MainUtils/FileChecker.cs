@@ -424,7 +424,7 @@ namespace MainUtils
                     proc.StartInfo.Arguments = myargs;
                     // Error mode suppresses critical-error and crash dialogs, so a failing helper
                     // cannot block a silent setup.
-                    using (ChangeErrorMode change = new ChangeErrorMode(ChangeErrorMode.ErrorModes.SEM_FAILCRITICALERRORS | ChangeErrorMode.ErrorModes.SEM_NOGPFAULTERRORBOX))
+                    using (ChangeErrorMode change = new ChangeErrorMode(ChangeErrorMode.ErrorModes.FailCriticalErrors | ChangeErrorMode.ErrorModes.NoGpFaultErrorBox))
                     {
                         proc.Start();
                         // After the wait times out, the output is read anyway, and a missing
@@ -496,7 +496,7 @@ namespace MainUtils
                     proc.StartInfo.CreateNoWindow = true;
                     proc.StartInfo.FileName = GetGeosoftMainPath();
                     proc.StartInfo.Arguments = myargs;
-                    using (ChangeErrorMode change = new ChangeErrorMode(ChangeErrorMode.ErrorModes.SEM_FAILCRITICALERRORS | ChangeErrorMode.ErrorModes.SEM_NOGPFAULTERRORBOX))
+                    using (ChangeErrorMode change = new ChangeErrorMode(ChangeErrorMode.ErrorModes.FailCriticalErrors | ChangeErrorMode.ErrorModes.NoGpFaultErrorBox))
                     {
                         proc.Start();
                         proc.WaitForExit(300000); // 300 seconds, 5 minutes

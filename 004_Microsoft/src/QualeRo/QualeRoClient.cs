@@ -37,7 +37,7 @@ namespace QualeRo
 		public bool Initialize()
 		{
 			//install or upgrade QualeRo before attempting to initialize it
-			MainUtils.QualeRoUtilities.InstallOrUpgradeQualeRo();
+			MainUtils.IxritraConnectUtilities.InstallOrUpgradeIxritraConnect();
 
 			Dictionary<string, string> exceptionStrings = new Dictionary<string, string>();
 
