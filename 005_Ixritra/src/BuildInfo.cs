@@ -1,4 +1,4 @@
-static public class BuildInfo
+static public partial class BuildInfo
 {
     public static string BuildVersion = "23.5";
     public static string BuildDate = "2018/11/21";

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Ixritra.Tests.Upgrade {
 	public class UpgradeUtilityTests {
-		static readonly System.Reflection.Assembly Utility = typeof(BuildInfo).Assembly;
+		static readonly System.Reflection.Assembly Utility = System.Reflection.Assembly.Load("Ixritra.Upgrade.Utility");
 
 		static TestFolder MakeInstall(bool allLicenceKinds) {
 			var dir = new TestFolder();

@@ -14,12 +14,15 @@ using System.Xml.Serialization;
 using System.Security.Permissions;
 using Ixritra.Installer;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model;
+using static Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper;
 
 namespace MainUtils
 {
   public static class AppValidation
   {
+    /// <summary>The engine of the running bundle.</summary>
+    private static Engine Engine => Model.Engine;
+
     static string m_MapinfoProductRegistryBase = @"SOFTWARE\MapInfo\MapInfo\Products";
 
     static string m_UninstallBase = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
@@ -36,7 +39,7 @@ namespace MainUtils
       RegistryKey uninstallKey = null;
       bool oldPluginFound = false;
       try {
-        Engine.Log(LogLevel.verbose, @"- Looking for old mapplugins in the registry...");
+        Engine.Log(LogLevel.Verbose, @"- Looking for old mapplugins in the registry...");
         uninstallKey = Registry.LocalMachine.OpenSubKey(m_UninstallBase);
         foreach (string productKeyName in uninstallKey.GetSubKeyNames()) {
           if (productKeyName.StartsWith("GX.MapPlugin")) //GX.MapPlugin.TFA, GX.MapPlugin.OM, etc.
@@ -56,11 +59,11 @@ namespace MainUtils
             }
           }
         }
-        Engine.Log(LogLevel.verbose, @"- Looking for old mapplugins in the registry... DONE!");
+        Engine.Log(LogLevel.Verbose, @"- Looking for old mapplugins in the registry... DONE!");
       }
       catch (Exception aEx) {
-        Engine.Log(LogLevel.verbose, aEx.StackTrace);
-        Engine.Log(LogLevel.verbose, aEx.Message);
+        Engine.Log(LogLevel.Verbose, aEx.StackTrace);
+        Engine.Log(LogLevel.Verbose, aEx.Message);
       }
       finally {
         if (uninstallKey != null) {
@@ -79,16 +82,16 @@ namespace MainUtils
     public static bool ValidateMapImageryInstalled() {
       bool valid = true;
       try {
-        Engine.Log(LogLevel.verbose, "* Start validating Map imagery...");
+        Engine.Log(LogLevel.Verbose, "* Start validating Map imagery...");
         List<String> mapinfoShellFolders = GetMapfinoShellFolder();
         if (mapinfoShellFolders.Count < 1) {
           valid = false;
         }
-        Engine.Log(LogLevel.verbose, "* End validating Map imagery.....");
+        Engine.Log(LogLevel.Verbose, "* End validating Map imagery.....");
       }
       catch (Exception ex) {
-        Engine.Log(LogLevel.verbose, ex.StackTrace);
-        Engine.Log(LogLevel.verbose, ex.Message);
+        Engine.Log(LogLevel.Verbose, ex.StackTrace);
+        Engine.Log(LogLevel.Verbose, ex.Message);
       }
       return valid;
     }
@@ -124,8 +127,8 @@ namespace MainUtils
         }
       }
       catch (Exception ex) {
-        Engine.Log(LogLevel.verbose, ex.StackTrace);
-        Engine.Log(LogLevel.verbose, ex.Message);
+        Engine.Log(LogLevel.Verbose, ex.StackTrace);
+        Engine.Log(LogLevel.Verbose, ex.Message);
       }
       finally {
         if (root != null) {
@@ -262,7 +265,7 @@ namespace MainUtils
         catch (Exception ex) {
           // A malformed version string throws from the Version constructor and lands here, so it
           // is logged and the patch counts as valid.
-          Engine.Log(LogLevel.verbose, ex.Message);
+          Engine.Log(LogLevel.Verbose, ex.Message);
         }
 
         return false;
@@ -316,7 +319,7 @@ namespace MainUtils
                        currentInstalledKeyName.ToString().Equals(targetMontajPublisher, StringComparison.InvariantCultureIgnoreCase)) {
                     var message = string.Format("Another bundle is already installed: {0}-{1}. We cannot install it on top of an arbitrary bundle.",
                       currentInstalledPublisher.ToString(), currentInstalledKeyName.ToString());
-                    Engine.Log(LogLevel.verbose, message);
+                    Engine.Log(LogLevel.Verbose, message);
                     return true;
                   }
                 }

@@ -269,5 +269,15 @@ namespace MainUtils
 
     //Min or EXT installation
     public static string ModuleBuildFlag = "MODULE_BUILD";
+
+    // Values of the flag variables (InstallOMCoreFlag and the others): set and not set.
+    public static string Flag = "1";
+    public static string NoFlag = "0";
+
+    // Product names under which earlier installs keep their registry folders; the licence picker
+    // looks through them and shows the first as its title.
+    public static string MainFullProductNameWithoutYear = "Oasis montaj";
+    public static string MontajProductShortName = "montaj";
+    public static string IxritraProductName = "Ixritra";
   }
 }

@@ -10,12 +10,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Text.RegularExpressions;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model;
+using static Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper;
 
 namespace MainUtils
 {
   public static class ErrorHandling
   {
+    /// <summary>The engine of the running bundle.</summary>
+    private static Microsoft.Tools.WindowsInstallerXml.Bootstrapper.Engine Engine => Model.Engine;
+
     static string m_installLogFileBaseName = @"MsiLogFile.txt";
 
     static string m_patchLogFileBaseName = @"PatchLogFile.txt";

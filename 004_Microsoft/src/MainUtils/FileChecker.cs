@@ -540,5 +540,20 @@ namespace MainUtils
 
             return isFileExistingProcess;
         }
+
+        /// <summary>
+        /// Writes the list of files under an install folder, one path a line, to a temp file named
+        /// for the version, and returns that file for the open-files check. An empty or missing
+        /// folder gives an empty list.
+        /// </summary>
+        public static string GetFilesListFile(string installDir, string version)
+        {
+            var listFile = Path.Combine(Path.GetTempPath(), string.Format("InstalledFiles.{0}.txt", version));
+            var files = !string.IsNullOrEmpty(installDir) && Directory.Exists(installDir)
+                ? Directory.EnumerateFiles(installDir, "*", SearchOption.AllDirectories)
+                : Enumerable.Empty<string>();
+            File.WriteAllLines(listFile, files);
+            return listFile;
+        }
     }
 }

@@ -11,6 +11,7 @@ using Microsoft.Tools.WindowsInstallerXml.UX;
 using Microsoft.Win32;
 using System.Globalization;
 using System.Threading;
+using ClassLibrary;
 
 namespace MainUtils
 {

@@ -12,7 +12,7 @@ namespace MainUtils {
     using Microsoft.Tools.WindowsInstallerXml.UX;
     using Ixritra.Installer;
 
-    public static class Utilities {
+    public static partial class Utilities {
         private static int _portLimit = 65535;
 
         private static readonly string _productCodeArcGISPro = "A13E8174-F062-49D0-8B7F-5FD8ECBDD3E4";
@@ -243,7 +243,7 @@ namespace MainUtils {
             if (Environment.Is64BitOperatingSystem) { retVal += " x64"; }
             if (!String.IsNullOrEmpty(buildLabEx)) {
                 if (buildLabEx.Contains("\\n \\L")) {
-                    buildLabEx.Replace("\\n \\L", "\n");
+                    buildLabEx = buildLabEx.Replace("\\n \\L", "\n");
                 }
 
                 retVal += "; " + buildLabEx;

@@ -6,7 +6,7 @@ using System.IO.MemoryMappedFiles;
 using System.IO.Pipes;
 using System.Linq;
 
-using Model = Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model;
+using static Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper;
 
 namespace QualeRo
 {

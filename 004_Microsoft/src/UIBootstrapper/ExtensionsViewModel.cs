@@ -1,4 +1,3 @@
-using MainUtils.Extensions.Core;
 using System;
 using System.Windows;
 

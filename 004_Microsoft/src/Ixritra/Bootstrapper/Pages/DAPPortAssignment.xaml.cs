@@ -47,8 +47,8 @@ namespace Ixritra.Bootstrapper.Pages
             // flag and message used below.
             RootViewModel model = this.DataContext as RootViewModel;
 
-            bool isPortAssignmentValid = Utilities.ValidPort(TextPort.Text);
-            bool isServiceAssignmentValid = Utilities.ValidPort(TextServicePort.Text);
+            bool isPortAssignmentValid = MainUtils.Utilities.ValidPort(TextPort.Text);
+            bool isServiceAssignmentValid = MainUtils.Utilities.ValidPort(TextServicePort.Text);
 
             if (isPortAssignmentValid && isServiceAssignmentValid)
             {

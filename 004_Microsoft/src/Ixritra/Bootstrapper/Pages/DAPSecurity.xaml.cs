@@ -41,7 +41,7 @@ namespace Ixritra.Bootstrapper.Pages
         /// <param name="e"></param>
         private void OnBrowseCertFile(object sender, RoutedEventArgs e)
         {
-            Utilities.BrowseForFile("Locate Certificate File", "Certificate files (*.crt)|*.crt", TextCertFile);
+            MainUtils.Utilities.BrowseForFile("Locate Certificate File", "Certificate files (*.crt)|*.crt", TextCertFile);
             // Runs after BrowseForFile returns and stores whatever the box holds at that moment.
             MontajBootstrapper.Model.DAPCertificateFile = TextCertFile.Text;
         }
@@ -53,7 +53,7 @@ namespace Ixritra.Bootstrapper.Pages
         /// <param name="e"></param>
         private void OnBrowseKeyFile(object sender, RoutedEventArgs e)
         {
-            Utilities.BrowseForFile("Locate Data Access Proxy private key File", "Key files (*.key)|*.key", TextKeyFile);
+            MainUtils.Utilities.BrowseForFile("Locate Data Access Proxy private key File", "Key files (*.key)|*.key", TextKeyFile);
             // Follows the same pattern as the certificate: the model takes the key box's text as
             // it stands once BrowseForFile returns.
             MontajBootstrapper.Model.DAPKeyFile = TextKeyFile.Text;

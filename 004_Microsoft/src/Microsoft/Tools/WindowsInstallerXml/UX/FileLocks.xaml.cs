@@ -112,25 +112,25 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX {
 
             if (string.IsNullOrEmpty(this.attemptedFilesFile))
             {
-                this.attemptedFilesFile = MainUtils.OpenFileChecker.GetFilesListFile(oldInstallDir, oldVersion);
+                this.attemptedFilesFile = MainUtils.FileChecker.GetFilesListFile(oldInstallDir, oldVersion);
             }
 
-            List<string> files = MainUtils.OpenFileChecker.FindOpenFiles(this.attemptedFilesFile, ref errors);
+            List<string> files = MainUtils.FileChecker.GetRunningProcesses(this.attemptedFilesFile, ref errors);
 
             // A null list signals failure of the file-list utility; the error is logged and a
             // folder scan over the install and product folders is used instead.
             if (files == null)
             {
-                MontajBootstrapper.IxritraConnect.LogUtilityError(MainUtils.OpenFileChecker.ExeName(), errors, this.action.ToString());
+                MontajBootstrapper.IxritraConnect.LogUtilityError(MainUtils.FileChecker.GetGeosoftMainPath(), errors, this.action.ToString());
 
-                files = MainUtils.OpenFileChecker.FindOpenFiles(this.installDir, MontajBootstrapper.Model.ProductInstallFolders, this.action == InstallerAction.install, false);
+                files = MainUtils.FileChecker.GetRunningProcesses(this.installDir, MontajBootstrapper.Model.ProductInstallFolders, this.action == InstallerAction.install, false);
             }
 
             // An install that upgrades from before 8.3 also checks for open files from the old
             // layout.
             if (this.viewModel.IsProductUpgradePreEightThree && this.action == InstallerAction.install)
             {
-                List<string> oldFiles = MainUtils.OpenFileChecker.FindOpenFiles(string.Empty, string.Empty, false, false);
+                List<string> oldFiles = MainUtils.FileChecker.GetRunningProcesses(string.Empty, string.Empty, false, false);
                 files.AddRange(oldFiles);
             }
 

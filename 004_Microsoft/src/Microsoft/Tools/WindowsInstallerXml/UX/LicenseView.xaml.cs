@@ -8,7 +8,7 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.ComponentModel;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
-using MontajBootstrapper;
+using static Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper;
 
 namespace Microsoft.Tools.WindowsInstallerXml.UX
 {
@@ -17,6 +17,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
     /// </summary>
     public partial class LicenseView : Window
     {
+        private static Model Model => MontajBootstrapper.Model;
+
         /// <summary>
         /// When online is false, Convert only queues the keys and closes the window, with no
         /// parking and no surrender.

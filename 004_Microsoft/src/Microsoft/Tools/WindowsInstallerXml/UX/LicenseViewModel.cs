@@ -7,12 +7,14 @@ using MainUtils;
 using Microsoft.Win32;
 using System.Diagnostics;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
-using MontajBootstrapper;
+using static Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper;
 
 namespace Microsoft.Tools.WindowsInstallerXml.UX
 {
     public class LicenseViewModel : PropertyNotifyBase
     {
+        private static Model Model => MontajBootstrapper.Model;
+
         /// <summary>
         /// The license search starts at construction on a background thread. The spinner shows
         /// until it finishes, even if it fails.

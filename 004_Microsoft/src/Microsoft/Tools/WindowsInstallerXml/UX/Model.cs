@@ -1244,15 +1244,15 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         {
             get
             {
-                if (!this.Engine.StringVariables.Contains(BurnVariables.IxritraConnectKeyFile))
+                if (!this.Engine.StringVariables.Contains(BurnVariables.QualeRoKeyFile))
                 {
                     return string.Empty;
                 }
-                return this.Engine.StringVariables[BurnVariables.IxritraConnectKeyFile];
+                return this.Engine.StringVariables[BurnVariables.QualeRoKeyFile];
             }
             set
             {
-                this.Engine.StringVariables[BurnVariables.IxritraConnectKeyFile] = value;
+                this.Engine.StringVariables[BurnVariables.QualeRoKeyFile] = value;
             }
         }
         /// <summary>

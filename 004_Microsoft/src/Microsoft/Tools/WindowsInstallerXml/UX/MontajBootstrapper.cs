@@ -12,15 +12,14 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
     using System.Windows.Forms;
     using System.Windows.Threading;
 
-    using IxritraConnect;
+    using QualeRo;
     using MainUtils;
-    using ManagedBootstrapper;
     using static LOCID.LOCIDSG;
 
     /// <summary>
     /// The main user experience for a managed bootstrapper application.
     /// </summary>
-    public class MontajBootstrapper : BootstrapperApplication
+    public partial class MontajBootstrapper : BootstrapperApplication
     {
         #region Singleton
         /// <summary>
@@ -37,8 +36,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         private static void SetView(RootView value) => View = value;
 
         public static CultureInfo Culture { get; set; } = null;
-        public static IxritraConnectClient IxritraConnect { get; private set; }
-        private static void SetIxritraConnect(IxritraConnectClient value) => IxritraConnect = value;
+        public static QualeRoClient IxritraConnect { get; private set; }
+        private static void SetIxritraConnect(QualeRoClient value) => IxritraConnect = value;
         public static Dispatcher Dispatcher { get; private set; }
         private static void SetDispatcher(Dispatcher value) => Dispatcher = value;
         #endregion
@@ -161,7 +160,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             }
 
             SetDispatcher(System.Windows.Threading.Dispatcher.CurrentDispatcher);
-            SetIxritraConnect(new IxritraConnectClient());
+            SetIxritraConnect(new QualeRoClient());
 
             if (Display.Full == Model.Command.Display || Display.Passive == Model.Command.Display)
             {
@@ -234,7 +233,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                         // Validamos que para modo silencioso no se instale sobre versiones
                         // de montaj SANS ENTITLEMENT!!! menores a 9 que quieran ser actualizadas.
                         //
-                        if (!_quitting && Utilities.PreviousVersion.AnyPreNineApplicationsLicensed())
+                        if (!_quitting && global::Utilities.PreviousVersion.AnyPreNineApplicationsLicensed())
                         {
                             _quitting = true;
                             _failureMessage = LanguageUtilities.GetStringFromResource(Res.Id(297));

@@ -9,9 +9,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
     using System.Windows;
     using System.Web;
     using MainUtils;
-    using Model = MontajBootstrapper.Model;
 
-    public class ProgressViewModel : PropertyNotifyBase
+    public partial class ProgressViewModel : PropertyNotifyBase
     {
         RootViewModel root_vm;
         System.Collections.Generic.Dictionary<string, InstallPackage> Packages;
@@ -308,7 +307,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 // Planning starts again from empty, so OnPlanPackageComplete can Add each package
                 // id once without throwing on a repeated plan.
                 expectedCachePayloads.Clear();
-                this.root_vm.InstallationViewModel.ahi(Model.PlannedAction);
+                this.root_vm.InstallationViewModel.SetLaunchAction(Model.PlannedAction);
                 this.root_vm.InstallerDescription =  string.Format(StringTable.qv(334907232), RootViewModel.ProductName, Model.PlannedAction.ToString());
 
                 switch (Model.PlannedAction)

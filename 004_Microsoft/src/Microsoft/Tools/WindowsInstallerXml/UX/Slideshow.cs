@@ -4,7 +4,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using System.Windows;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
-using MontajBootstrapper;
+using static Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper;
 using QualeRo;
 using Utilities;
 using Microsoft.Win32;
@@ -51,7 +51,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         {
             // Opens the link through the shared navigation helper rather than starting a browser
             // directly.
-            MontajBootstrapper.QualeRo.AuthenticateAndNavigate(linkUrl);
+            MontajBootstrapper.IxritraConnect.AuthenticateAndNavigate(linkUrl);
         }
     }
 

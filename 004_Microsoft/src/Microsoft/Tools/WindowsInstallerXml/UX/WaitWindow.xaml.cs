@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Interop;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using System.Windows.Media;
-using QualeRo.Controls;
+using IxritraConnect.Controls;
 
 namespace Microsoft.Tools.WindowsInstallerXml.UX
 {
@@ -18,7 +18,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             this.InitializeComponent();
             // The spinner parts exist only after InitializeComponent, so recolouring must follow
             // it; only Ellipse children are changed, other shapes keep their colours.
-            foreach (var ellipse in SpinnerOne.SpinnerCanvas.Children)
+            foreach (var ellipse in SpinnerOne.sr.Children)
             {
                 if (ellipse is System.Windows.Shapes.Ellipse)
                 {
@@ -26,7 +26,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     (ellipse as System.Windows.Shapes.Ellipse).Fill = new SolidColorBrush(Colors.White);
                 }
             }
-            foreach (var ellipse in SpinnerTwo.SpinnerCanvas.Children)
+            foreach (var ellipse in SpinnerTwo.sr.Children)
             {
                 if (ellipse is System.Windows.Shapes.Ellipse)
                 {
@@ -34,7 +34,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     (ellipse as System.Windows.Shapes.Ellipse).Fill = new SolidColorBrush(Colors.White);
                 }
             }
-            foreach (var ellipse in SpinnerThree.SpinnerCanvas.Children)
+            foreach (var ellipse in SpinnerThree.sr.Children)
             {
                 if (ellipse is System.Windows.Shapes.Ellipse)
                 {
