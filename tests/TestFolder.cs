@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Reflection;
 
+// The post-installer tests change the process's current folder: no test runs beside another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Ixritra.Tests {
 	/// <summary>A scratch folder for one test, deleted afterwards.</summary>
 	public sealed class TestFolder : IDisposable {

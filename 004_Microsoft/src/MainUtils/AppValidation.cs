@@ -315,8 +315,8 @@ namespace MainUtils
                 var currentInstalledKeyName = keySubKey.GetValue("BundleProviderKey");
                 // Entries without a Publisher or a BundleProviderKey value are passed over.
                 if (currentInstalledPublisher != null && currentInstalledKeyName != null) {
-                  if (currentInstalledPublisher.ToString().Equals(targetMontajProductCode, StringComparison.InvariantCultureIgnoreCase) &&
-                       currentInstalledKeyName.ToString().Equals(targetMontajPublisher, StringComparison.InvariantCultureIgnoreCase)) {
+                  if (currentInstalledPublisher.ToString().Equals(targetMontajPublisher, StringComparison.InvariantCultureIgnoreCase) &&
+                       currentInstalledKeyName.ToString().Equals(targetMontajProductCode, StringComparison.InvariantCultureIgnoreCase)) {
                     var message = string.Format("Another bundle is already installed: {0}-{1}. We cannot install it on top of an arbitrary bundle.",
                       currentInstalledPublisher.ToString(), currentInstalledKeyName.ToString());
                     Engine.Log(LogLevel.Verbose, message);

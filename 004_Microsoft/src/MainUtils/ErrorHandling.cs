@@ -75,7 +75,7 @@ namespace MainUtils
       }
 
       var ixritraLogFile = Engine.StringVariables["WixBundleLog_GX_DEVELOPER"];
-      return new Errors(mainError, errors, ixritraLogFile, mainLogFile);
+      return new Errors(mainError, errors, mainLogFile, ixritraLogFile);
     }
     #endregion
   }

@@ -6,6 +6,8 @@ using MainUtils;
 
 namespace PlugInPostInstaller
 {
+    using Utilities = MainUtils.Utilities;
+
     class PlugInPostInstaller
     {
         static void Main(string[] args)
