@@ -20,7 +20,7 @@ static class Program
             var roomId = client.CreateRoom(session, "Example");
             client.CreateFolder(session, roomId, "Reports");
             var folder = client.GetFolders(session, roomId).First();
-            client.UploadFiles(session, roomId, folder.FolderId, new ExplorerDataRoomsUploadedMessage { Files = new List<File> { new File { Name = "q1.pdf", Size = 1024 } } });
+            client.UploadFiles(session, roomId, folder.FolderId, new ExplorerDataRoomsUploadedMessage { Files = new List<File> { new File { Name = "q1.pdf" } } });
 
             foreach (var room in client.GetRooms(session))
                 Console.WriteLine("room {0}: {1}", room.RoomId, room.Title);

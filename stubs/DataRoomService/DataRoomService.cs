@@ -154,7 +154,7 @@ namespace Stubs.DataRoom
                     Reply(context, 200, rooms.Values.Select(r => Access(r, xid)).ToList());
                 else if (method == "PUT")
                 {
-                    var room = new RoomState { Room = new Room { RoomId = NewId("room"), Title = query["title"], Owner = xid, CreatedAt = DateTime.UtcNow, LastAccessed = DateTime.UtcNow } };
+                    var room = new RoomState { Room = new Room { RoomId = NewId("room"), Title = query["title"], Owner = xid, LastAccessed = DateTime.UtcNow } };
                     room.Permissions.Add(new PermissionsByXID { XID = xid, Permissions = new List<string> { "Owner" } });
                     rooms[room.Room.RoomId] = room;
                     Record(room, "CreateRoom", room.Room.RoomId, room.Room.Title, xid);
@@ -308,7 +308,7 @@ namespace Stubs.DataRoom
             var action = path.Length > 2 ? path[2] : "";
             if (action == "" && method == "GET")
             {
-                downloads.Add(new FileDownloads { DownloadId = NewId("download"), RoomId = room.Room.RoomId, FileId = found.FileId, Name = found.Name, RequestedAt = DateTime.UtcNow });
+                downloads.Add(new FileDownloads { DownloadId = NewId("download"), RoomId = room.Room.RoomId, FileId = found.FileId, Name = found.Name });
                 Reply(context, 200, found);
             }
             else if (action == "" && method == "POST")

@@ -34,21 +34,15 @@ namespace Ixritra.Id.Client.API.ExplorerDataRooms
         public string Name { get; set; }
 
         /// <summary>
-        /// Gets or sets the file size in bytes
-        /// </summary>
-        [DataMember(Order = 5)]
-        public long Size { get; set; }
-
-        /// <summary>
         /// Gets or sets the file last modified date/time
         /// </summary>
-        [DataMember(Order = 6)]
+        [DataMember(Order = 5)]
         public DateTime LastModified { get; set; }
 
         /// <summary>
         /// Gets or sets the file created date/time
         /// </summary>
-        [DataMember(Order = 7)]
+        [DataMember(Order = 6)]
         public DateTime CreatedAt { get; set; }
 
         /// <summary>

@@ -34,12 +34,6 @@ namespace Ixritra.Id.Client.API.ExplorerDataRooms
         public string Name { get; set; }
 
         /// <summary>
-        /// Gets or sets the request date/time
-        /// </summary>
-        [DataMember(Order = 5)]
-        public DateTime RequestedAt { get; set; }
-
-        /// <summary>
         /// Holds any members the contract does not declare.
         /// </summary>
         public ExtensionDataObject ExtensionData { get; set; }

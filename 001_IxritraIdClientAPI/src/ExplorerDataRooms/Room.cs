@@ -28,15 +28,9 @@ namespace Ixritra.Id.Client.API.ExplorerDataRooms
         public string Owner { get; set; }
 
         /// <summary>
-        /// Gets or sets the room created date/time
-        /// </summary>
-        [DataMember(Order = 4)]
-        public DateTime CreatedAt { get; set; }
-
-        /// <summary>
         /// Gets or sets the room last accessed date/time
         /// </summary>
-        [DataMember(Order = 5)]
+        [DataMember(Order = 4)]
         public DateTime LastAccessed { get; set; }
 
         /// <summary>
