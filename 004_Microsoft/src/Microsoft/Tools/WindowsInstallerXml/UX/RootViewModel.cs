@@ -132,15 +132,28 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 
         /// <summary>
         /// The wizard's state. Each change is shown on the taskbar and re-evaluates what the pages
-        /// offer.
+        /// offer. The end of an apply finishes the run: a success writes the completion texts and
+        /// records (and, in an interactive run, runs the post-install commands), a failure writes
+        /// the failure texts.
         /// </summary>
         public InstallationState State
         {
             get { return state; }
             set
             {
+                var previous = state;
                 if (!SetField(ref state, value))
                     return;
+                if (value == InstallationState.Applied)
+                {
+                    InstallationViewModel.FinishInstall();
+                    if (Display.Full == Model.Command.Display)
+                        InstallationViewModel.RunPostInstallActions();
+                }
+                else if (value == InstallationState.Failed && previous == InstallationState.Applying)
+                {
+                    InstallationViewModel.FinishWithError();
+                }
                 OnPropertyChanged(nameof(StartPageVisible));
                 OnPropertyChanged(nameof(ProgressPageVisible));
                 OnPropertyChanged(nameof(CompletePageVisible));
@@ -567,7 +580,23 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             set { if (SetField(ref adminSettingsEnabled, value) && value) { SecurityFilesEnabled = false; PortAssignmentEnabled = true; adminSettingsEnabled = false; } }
         }
 
-        public bool SecurityFilesEnabled { get => securityFilesEnabled; set { if (SetField(ref securityFilesEnabled, value)) OnPropertyChanged(nameof(StartPageVisible)); } }
+        /// <summary>The security page. Leaving it forward ends the DAP pages: their settings go to the log.</summary>
+        public bool SecurityFilesEnabled
+        {
+            get => securityFilesEnabled;
+            set
+            {
+                if (!SetField(ref securityFilesEnabled, value))
+                    return;
+                OnPropertyChanged(nameof(StartPageVisible));
+                if (!value && !PortAssignmentEnabled)
+                {
+                    Model.LogDapPortalSettings();
+                    if (IsDapServer)
+                        Model.LogDapServerSettings();
+                }
+            }
+        }
         public bool PortAssignmentErrorEnabled { get => portAssignmentErrorEnabled; set => SetField(ref portAssignmentErrorEnabled, value); }
         public string PortAssignmentErrorText { get => portAssignmentErrorText; set => SetField(ref portAssignmentErrorText, value); }
         public string PortalAssignmentErrorText => Text("The portal port is not valid or is in use.");
