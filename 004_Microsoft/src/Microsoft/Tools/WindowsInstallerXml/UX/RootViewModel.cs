@@ -577,7 +577,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         public bool AdminSettingsEnabled
         {
             get => adminSettingsEnabled;
-            set { if (SetField(ref adminSettingsEnabled, value) && value) { SecurityFilesEnabled = false; PortAssignmentEnabled = true; adminSettingsEnabled = false; } }
+            set { if (SetField(ref adminSettingsEnabled, value) && value) { PortAssignmentEnabled = true; SecurityFilesEnabled = false; adminSettingsEnabled = false; } }
         }
 
         /// <summary>The security page. Leaving it forward ends the DAP pages: their settings go to the log.</summary>
