@@ -4,7 +4,8 @@
  * permissions, history, the download queue and the cloud-storage setup in memory, and answers JSON
  * as application/json. A request without an "IxritraId <session>" Authorization header is refused
  * with 401. Start it with: mono DataRoomService.exe [port] (default from the DATAROOM_PORT
- * environment setting, else 8085).
+ * environment setting, else 8085). It serves until it is stopped with Ctrl+C or kill, in the foreground
+ * or in the background.
  */
 using System;
 using System.Collections.Generic;
@@ -68,8 +69,8 @@ namespace Stubs.DataRoom
             using (var service = new DataRoomService(PortSetting(args)))
             {
                 service.Start();
-                Console.WriteLine("Data-room service stand-in on " + service.BaseUri + "; Enter stops it.");
-                Console.ReadLine();
+                Console.WriteLine("Data-room service stand-in on " + service.BaseUri + "; Ctrl+C or kill stops it.");
+                Thread.Sleep(Timeout.Infinite);
             }
         }
 
