@@ -1,7 +1,5 @@
-namespace MainUtils
-{
-    public static partial class Utilities
-    {
+namespace MainUtils {
+    public static partial class Utilities {
         // Keys and values of the install, update, uninstall and error records that the licensing
         // client sends (QualeRoClient.Log*).
         public const string MainComponent = "MainComponent";
@@ -28,11 +26,9 @@ namespace MainUtils
         /// Lets the user pick a file; the chosen path goes into the text box, which keeps its text
         /// when the dialog is canceled.
         /// </summary>
-        public static void BrowseForFile(string title, string filter, System.Windows.Controls.TextBox textBox)
-        {
+        public static void BrowseForFile(string title, string filter, System.Windows.Controls.TextBox textBox) {
             var dialog = new Microsoft.Win32.OpenFileDialog { Title = title, Filter = filter, CheckFileExists = true };
-            if (dialog.ShowDialog() == true)
-            {
+            if (dialog.ShowDialog() == true) {
                 textBox.Text = dialog.FileName;
             }
         }
