@@ -9,7 +9,7 @@ namespace IxritraConnect.Controls
 {
     /// <summary>
     /// A busy indicator: a ring of dots on the canvas sr that turns for as long as the control is
-    /// loaded. Callers recolour the dots through sr's children.
+    /// loaded. Callers recolour the dots through IconPanel's children.
     /// </summary>
     public class SpinningProgress : UserControl
     {
@@ -19,22 +19,25 @@ namespace IxritraConnect.Controls
 
         public SpinningProgress()
         {
-            sr = new Canvas { Width = Size, Height = Size, RenderTransform = rotation };
+            IconPanel = new Canvas { Width = Size, Height = Size, RenderTransform = rotation };
             for (int i = 0; i < DotCount; i++)
             {
                 double angle = 2 * Math.PI * i / DotCount;
                 var dot = new Ellipse { Width = 4, Height = 4, Fill = Brushes.Gray, Stroke = Brushes.Gray, Opacity = 0.3 + 0.7 * i / DotCount };
                 Canvas.SetLeft(dot, Size / 2 - 2 + Math.Cos(angle) * (Size / 2 - 3));
                 Canvas.SetTop(dot, Size / 2 - 2 + Math.Sin(angle) * (Size / 2 - 3));
-                sr.Children.Add(dot);
+                IconPanel.Children.Add(dot);
             }
-            Content = sr;
+            Content = IconPanel;
             Loaded += (s, e) => rotation.BeginAnimation(RotateTransform.AngleProperty,
                 new DoubleAnimation(0, 360, TimeSpan.FromSeconds(1)) { RepeatBehavior = RepeatBehavior.Forever });
             Unloaded += (s, e) => rotation.BeginAnimation(RotateTransform.AngleProperty, null);
         }
 
         /// <summary>The canvas holding the dots.</summary>
-        public Canvas sr { get; }
+        public Canvas IconPanel { get; }
+
+        /// <summary>The same canvas under its other name.</summary>
+        public Canvas sr => IconPanel;
     }
 }

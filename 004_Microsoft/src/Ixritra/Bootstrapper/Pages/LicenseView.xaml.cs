@@ -5,16 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using GeosoftConnect.Controls;
+using IxritraConnect.Controls;
 using MainUtils;
 using Microsoft.Tools.WindowsInstallerXml.UX;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper;
-using Ixritra.Bootstrapper.Utils;
 
 namespace Ixritra.Bootstrapper.Pages
 {
-    using GeosoftConnect = Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.GeosoftConnect;
-
     public partial class LicenseView
     {
         #region Member variables
@@ -31,7 +27,7 @@ namespace Ixritra.Bootstrapper.Pages
             this.InitializeComponent();
 
             // Check that the Internet is reachable
-            this.m_IsInternetReachable = GeosoftConnect.IsSiteAvailable();
+            this.m_IsInternetReachable = MontajBootstrapper.IxritraConnect.IsSiteAvailable();
 
             // Set the initial enabled state of the convert button
             SetButtonEnabledState();
@@ -50,13 +46,13 @@ namespace Ixritra.Bootstrapper.Pages
         private void OnMigrateLicenseKeysCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // This runs back on the UI thread, so view model and MessageBox calls are allowed
-            // here. DataContext must be a RootViewModel or the next lines throw.
-            var uiControllerViewModel = DataContext as RootViewModel;
+            // here. DataContext must be a LicenseViewModel or the next lines throw.
+            var uiControllerViewModel = DataContext as LicenseViewModel;
 
             var exceptionMessage = e.Result as string;
             if (string.IsNullOrEmpty(exceptionMessage))
             {
-                GeosoftConnect.UpdateRights();
+                MontajBootstrapper.IxritraConnect.UpdateRights();
 
                 // Both branches clear the busy flag that btnConvert_Click set, so the progress
                 // display always ends. Only success disables further conversion.
@@ -107,15 +103,15 @@ namespace Ixritra.Bootstrapper.Pages
                 //Clear the parked license key in the bootstrapper license storage and install the Geosoft Connect library to 
                 //identify the current user; this step needs to finish as soon as possible since the application install is
                 //waiting for this step to complete
-                RootViewModel.ParkLicenses(parkedLicenseKeysToUnpark);
+                LicenseViewModel.ParkLicenses(parkedLicenseKeysToUnpark);
             }
 
             //Unpark license keys in CLM
             var exceptionMessage = string.Empty;
-            // SurrenderKeys uses GeosoftConnect.LicenseKeysToSurrender, which btnConvert_Click
+            // SurrenderKeys uses MontajBootstrapper.IxritraConnect.LicenseKeysToSurrender, which btnConvert_Click
             // fills on the UI thread before the worker starts. That list must not change while the
             // worker runs.
-            if (!GeosoftConnect.SurrenderKeys(out exceptionMessage))
+            if (!MontajBootstrapper.IxritraConnect.SurrenderKeys(out exceptionMessage))
             {
                 // Result is left null on success. The completion handler treats null or empty as
                 // success, so a failure with an empty message also reads as success.
@@ -156,7 +152,7 @@ namespace Ixritra.Bootstrapper.Pages
 
         private void InitializeUi()
         {
-            var viewModel = DataContext as RootViewModel;
+            var viewModel = DataContext as LicenseViewModel;
 
             //Clear out the textboxes
             viewModel.LicenseKey1Value = string.Empty;
@@ -180,7 +176,7 @@ namespace Ixritra.Bootstrapper.Pages
 
         private void SetInfoPageText()
         {
-            var model = DataContext as RootViewModel;
+            var model = DataContext as LicenseViewModel;
 
             CreateHyperlinkLabel(this.PageInfo, model.LicensePageInfoText,
                                                  model.LicensePageInfoSecondaryText,
@@ -194,33 +190,33 @@ namespace Ixritra.Bootstrapper.Pages
 
         private void LearnMore_OnClick(object sender, RoutedEventArgs e)
         {
-            GeosoftConnect.Navigate("montaj");
+            MontajBootstrapper.IxritraConnect.Navigate("montaj");
         }
 
         private void btnConvert_Click(object sender, RoutedEventArgs e)
         {
            
-            var viewModel = DataContext as RootViewModel;
+            var viewModel = DataContext as LicenseViewModel;
 
             //Purge the current list of license keys to migrate to Geosoft Connect.  We don't need to reload them 
             //again since we should have already processed the entry and then relaunched the application once the migration
             //process have occurred.
-            GeosoftConnect.LicenseKeysToSurrender.Clear();
+            MontajBootstrapper.IxritraConnect.LicenseKeysToSurrender.Clear();
 
             //Surrender the specific license keys to migrate to Geosoft Connect
             if (!string.IsNullOrEmpty(viewModel.LicenseKey1Value))
             {
-                GeosoftConnect.LicenseKeysToSurrender.Add(viewModel.LicenseKey1Value);
+                MontajBootstrapper.IxritraConnect.LicenseKeysToSurrender.Add(viewModel.LicenseKey1Value);
             }
 
             if (!string.IsNullOrEmpty(viewModel.LicenseKey2Value))
             {
-                GeosoftConnect.LicenseKeysToSurrender.Add(viewModel.LicenseKey2Value);
+                MontajBootstrapper.IxritraConnect.LicenseKeysToSurrender.Add(viewModel.LicenseKey2Value);
             }
 
-            foreach (var key in GeosoftConnect.LicenseKeysToSurrender)
+            foreach (var key in MontajBootstrapper.IxritraConnect.LicenseKeysToSurrender)
             { 
-                Model.Engine.Log(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Verbose, "License Key to Surrender on Geosoft Connect --> " + key);
+                MontajBootstrapper.Model.Engine.Log(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Verbose, "License Key to Surrender on Geosoft Connect --> " + key);
             }
 
             var exceptionMessage = string.Empty;
@@ -242,7 +238,7 @@ namespace Ixritra.Bootstrapper.Pages
             else
             {
                 //Try to sign in even if we are running offline.  Not all products need a rights concurrent seat
-                if (!GeosoftConnect.SignInOffline(out exceptionMessage))
+                if (!MontajBootstrapper.IxritraConnect.SignInOffline(out exceptionMessage))
                 {
                     MessageBox.Show(exceptionMessage, GetResourceString("ErrorApplicationTitle"), MessageBoxButton.OK,
                      MessageBoxImage.Warning);

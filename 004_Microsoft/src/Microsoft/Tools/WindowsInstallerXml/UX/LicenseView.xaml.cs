@@ -153,7 +153,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         /// </summary>
         private static void setProgressColors(IxritraConnect.Controls.SpinningProgress sp, string color)
         {
-            foreach (var child in sp.sr.Children)
+            foreach (var child in sp.IconPanel.Children)
             {
                 if (child is Ellipse)
                 {

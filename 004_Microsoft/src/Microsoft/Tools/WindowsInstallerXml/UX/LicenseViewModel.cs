@@ -513,6 +513,20 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         }
         private bool cancel = false;
 
+        public bool ConvertLicenseKeyEnabled
+        {
+            get { return this.convertLicenseKeyEnabled; }
+            set
+            {
+                if (this.convertLicenseKeyEnabled != value)
+                {
+                    this.convertLicenseKeyEnabled = value;
+                    OnPropertyChanged("ConvertLicenseKeyEnabled");
+                }
+            }
+        }
+        private bool convertLicenseKeyEnabled = false;
+
         public string LicenseKey1Value
         {
             get { return this.licenseKey1Value; }

@@ -18,7 +18,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             this.InitializeComponent();
             // The spinner parts exist only after InitializeComponent, so recolouring must follow
             // it; only Ellipse children are changed, other shapes keep their colours.
-            foreach (var ellipse in SpinnerOne.sr.Children)
+            foreach (var ellipse in SpinnerOne.IconPanel.Children)
             {
                 if (ellipse is System.Windows.Shapes.Ellipse)
                 {
@@ -26,7 +26,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     (ellipse as System.Windows.Shapes.Ellipse).Fill = new SolidColorBrush(Colors.White);
                 }
             }
-            foreach (var ellipse in SpinnerTwo.sr.Children)
+            foreach (var ellipse in SpinnerTwo.IconPanel.Children)
             {
                 if (ellipse is System.Windows.Shapes.Ellipse)
                 {
@@ -34,7 +34,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     (ellipse as System.Windows.Shapes.Ellipse).Fill = new SolidColorBrush(Colors.White);
                 }
             }
-            foreach (var ellipse in SpinnerThree.sr.Children)
+            foreach (var ellipse in SpinnerThree.IconPanel.Children)
             {
                 if (ellipse is System.Windows.Shapes.Ellipse)
                 {
