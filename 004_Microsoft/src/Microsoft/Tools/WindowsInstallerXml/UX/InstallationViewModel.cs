@@ -1144,12 +1144,24 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         }
 
         /// <summary>
-        /// Stores the final status, closes or shuts down the UI for non-full displays, runs
-        /// post-install commands for silent and passive successes, and sets the final state last.
+        /// Stores the final status, runs post-install commands for silent and passive successes,
+        /// sets the final state (whose setter runs the finish steps), and only then closes or shuts
+        /// down the UI for non-full displays, so Run reads the finished state when the dispatcher ends.
         /// </summary>
         void OnApplyComplete(object sender, ApplyCompleteEventArgs e)
         {
             MontajBootstrapper.Model.Result = e.Status;
+
+            if (StatusHelper.Succeeded(e.Status))
+            {
+                if (MontajBootstrapper.Model.Command.Display == Display.None || MontajBootstrapper.Model.Command.Display == Display.Passive)
+                {
+                    MainUtils.Utilities.ExecutePostInstallCommands(_root, string.Empty, false);
+                }
+            }
+
+            MontajBootstrapper.Model.Engine.Log(LogLevel.Verbose, "OnApplyComplete");
+            _root.State = StatusHelper.Succeeded(e.Status) ? InstallationState.Applied : InstallationState.Failed;
 
             if (Display.Full != MontajBootstrapper.Model.Command.Display)
             {
@@ -1175,17 +1187,6 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     MontajBootstrapper.View.Close();
                 });
             }
-
-            if (StatusHelper.Succeeded(e.Status))
-            {
-                if (MontajBootstrapper.Model.Command.Display == Display.None || MontajBootstrapper.Model.Command.Display == Display.Passive)
-                {
-                    MainUtils.Utilities.ExecutePostInstallCommands(_root, string.Empty, false);
-                }
-            }
-
-            MontajBootstrapper.Model.Engine.Log(LogLevel.Verbose, "OnApplyComplete");
-            _root.State = StatusHelper.Succeeded(e.Status) ? InstallationState.Applied : InstallationState.Failed;
         }
         #endregion
 

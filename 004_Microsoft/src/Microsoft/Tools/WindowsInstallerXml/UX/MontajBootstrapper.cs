@@ -119,7 +119,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         /// </summary>
         protected override void Run()
         {
-            // Culture is reset each run and set again only when a language code is present.
+            // Culture is reset each run and set again from the stored bundle language, else from a
+            // supported OS culture.
             Culture = null;
 
             string watcherFile = Utilities.FileWatcher;
@@ -177,11 +178,15 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     Engine.Quit(Model.Result);
                 }
 
-                string carotaLanguageCode = string.Empty;
+                string carotaLanguageCode = LanguageUtilities.GetBurnBundleLanguageInRegistry();
                 SlideDeck.Slides = SlideDeck.Slides_English;
                 if (!string.IsNullOrEmpty(carotaLanguageCode))
                 {
                     Culture = new CultureInfo(carotaLanguageCode);
+                }
+                else
+                {
+                    LanguageUtilities.UseCurrentOSCultureIfValid();
                 }
             }
 

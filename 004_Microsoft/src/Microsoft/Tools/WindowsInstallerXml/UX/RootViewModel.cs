@@ -507,7 +507,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 
         /// <summary>
         /// Cancel: while applying, asks first (the engine waits on CancelPrompt meanwhile) and marks
-        /// the run canceled; otherwise closes the wizard.
+        /// the run canceled, once; otherwise closes the wizard, also after the open-files check was
+        /// canceled.
         /// </summary>
         public ICommand CancelCommand
         {
@@ -523,18 +524,19 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     CancelPrompt = true;
                     Canceled = MessageBoxResult.Yes == MessageBox.Show(Text("Do you want to cancel?"), ProductName, MessageBoxButton.YesNo, MessageBoxImage.Question);
                     CancelPrompt = false;
-                }, param => !Canceled));
+                }, param => !Canceled || State != InstallationState.Applying));
             }
         }
 
-        /// <summary>Close on the finish page: runs the post-install actions of a finished install, then closes.</summary>
+        /// <summary>Close on the finish page: runs the post-install actions of a finished install (not after an uninstall or a layout), then closes.</summary>
         public ICommand CloseCommand
         {
             get
             {
                 return closeCommand ?? (closeCommand = new RelayCommand(param =>
                 {
-                    if (State == InstallationState.Applied && InstallationViewModel.GetLaunchAction() != LaunchAction.Uninstall)
+                    if (State == InstallationState.Applied && InstallationViewModel.GetLaunchAction() != LaunchAction.Uninstall
+                        && InstallationViewModel.GetLaunchAction() != LaunchAction.Layout)
                         Utilities.ProcessPostInstallActions(this);
                     MontajBootstrapper.View?.Close();
                 }));
