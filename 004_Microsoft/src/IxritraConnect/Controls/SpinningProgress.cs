@@ -8,8 +8,8 @@ using System.Windows.Shapes;
 namespace IxritraConnect.Controls
 {
     /// <summary>
-    /// A busy indicator: a ring of dots on the canvas sr that turns for as long as the control is
-    /// loaded. Callers recolour the dots through IconPanel's children.
+    /// A busy indicator: a ring of dots on the canvas IconPanel that turns for as long as the
+    /// control is loaded. Callers recolour the dots through IconPanel's children.
     /// </summary>
     public class SpinningProgress : UserControl
     {

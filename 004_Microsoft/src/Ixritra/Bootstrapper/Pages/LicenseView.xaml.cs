@@ -108,9 +108,9 @@ namespace Ixritra.Bootstrapper.Pages
 
             //Unpark license keys in CLM
             var exceptionMessage = string.Empty;
-            // SurrenderKeys uses MontajBootstrapper.IxritraConnect.LicenseKeysToSurrender, which btnConvert_Click
-            // fills on the UI thread before the worker starts. That list must not change while the
-            // worker runs.
+            // SurrenderKeys uses MontajBootstrapper.IxritraConnect.LicenseKeysToSurrender, which
+            // btnConvert_Click fills on the UI thread before the worker starts. That list must not
+            // change while the worker runs.
             if (!MontajBootstrapper.IxritraConnect.SurrenderKeys(out exceptionMessage))
             {
                 // Result is left null on success. The completion handler treats null or empty as
