@@ -412,10 +412,9 @@ namespace Ixritra.Id.Client.API
         public string CreateRoom(SessionToken sessionToken, string title)
         {
             this.SetEDRAuthenticationHeader(sessionToken);
-            // The title goes in the query string unencoded, so spaces and '&' in a title are
-            // passed through raw. The body is the JSON empty string "\"\"" rather than an empty
-            // body.
-            var httpResponseMessage = WrapCall(sessionToken, () => this.edrRequest.PutAsync(string.Format("{0}?title={1}", RoomsUrl, title), new StringContent(JsonConvert.SerializeObject(""), System.Text.Encoding.UTF8, Format)).Result);
+            // The title goes in the query string URL-encoded. The body is the JSON empty string
+            // "\"\"" rather than an empty body.
+            var httpResponseMessage = WrapCall(sessionToken, () => this.edrRequest.PutAsync(string.Format("{0}?title={1}", RoomsUrl, Uri.EscapeDataString(title)), new StringContent(JsonConvert.SerializeObject(""), System.Text.Encoding.UTF8, Format)).Result);
             if (httpResponseMessage.IsSuccessStatusCode)
             {
                 // The response body is read as a single JSON string holding the new room id.

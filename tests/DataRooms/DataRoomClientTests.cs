@@ -52,6 +52,7 @@ namespace Ixritra.Tests.DataRooms {
 			Assert.Equal("Deal 2", client.GetRoomDetails(session, roomId).Room.Title);
 			Assert.True(client.DeleteRoom(session, roomId));
 			Assert.Empty(client.GetRooms(session));
+			Assert.Equal("R&D #1+2", client.GetRoom(session, client.CreateRoom(session, "R&D #1+2")).Title);
 		}
 
 		[Fact]
