@@ -66,14 +66,24 @@ namespace Ixritra.Tests.PostInstaller {
 			return Directory.Exists(folder) ? Directory.GetFiles(folder, product + "*.lnk").Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
 		}
 
-		[Fact]
-		public void UpdateBringsComponentsUpToDateAndRemovesPreviousBundles() {
+		/// <summary>Records an older ("old") and a newer ("new") bundle of the product.</summary>
+		void MakeBundles() {
 			foreach (var bundle in new[] { Tuple.Create("old", "1.0"), Tuple.Create("new", "2.0") })
 				using (var key = Registry.LocalMachine.CreateSubKey(Uninstall + regName + bundle.Item1)) {
 					key.SetValue("BundleUpgradeCode", "{1}");
 					key.SetValue("DisplayName", regName);
 					key.SetValue("DisplayVersion", bundle.Item2);
 				}
+		}
+
+		void RemoveBundles() {
+			Registry.LocalMachine.DeleteSubKeyTree(Uninstall + regName + "old", false);
+			Registry.LocalMachine.DeleteSubKeyTree(Uninstall + regName + "new", false);
+		}
+
+		[Fact]
+		public void UpdateBringsComponentsUpToDateAndRemovesPreviousBundles() {
+			MakeBundles();
 			try {
 				var log = Run("/update", "/installdirectory=" + Install, "/installdirectoryx64=" + Install, "/productname=" + product,
 					"/regname=" + regName, "/regnamex64=" + regName, "/core_installed", "/viewer_installed", "/create_desktop_shortcut", "/removeUpgradeBundles");
@@ -89,8 +99,7 @@ namespace Ixritra.Tests.PostInstaller {
 				Assert.Null(Registry.LocalMachine.OpenSubKey(Uninstall + regName + "old"));
 				Assert.NotNull(Registry.LocalMachine.OpenSubKey(Uninstall + regName + "new"));
 			} finally {
-				Registry.LocalMachine.DeleteSubKeyTree(Uninstall + regName + "old", false);
-				Registry.LocalMachine.DeleteSubKeyTree(Uninstall + regName + "new", false);
+				RemoveBundles();
 			}
 		}
 
@@ -111,7 +120,7 @@ namespace Ixritra.Tests.PostInstaller {
 			SetState("CORE", "Yes");
 			SetState("EDU", "No");
 			SetState("TARGET", "Yes");
-			Run("/createdesktopshortcuts", "/installdirectory=" + Install, "/productname=" + product, "/regname=" + regName);
+			Run("/createdesktopshortcuts", "/installdirectory=" + Install, "/productname", product, "/regname=" + regName);
 			Assert.Equal(new[] { product + " Target.lnk", product + ".lnk" }, Links(desktop));
 		}
 
@@ -149,10 +158,21 @@ namespace Ixritra.Tests.PostInstaller {
 		}
 
 		[Fact]
+		public void UpdateWithoutTheX64FolderStillRemovesThePreviousBundles() {
+			MakeBundles();
+			try {
+				var log = Run("/update", "/installdirectory=" + Install, "/productname=" + product, "/regname=" + regName, "/removeUpgradeBundles");
+				Assert.Contains("End update", log);
+				Assert.Null(Registry.LocalMachine.OpenSubKey(Uninstall + regName + "old"));
+			} finally {
+				RemoveBundles();
+			}
+		}
+
+		[Fact]
 		public void AFailingStepIsLoggedAndTheProgramEndsNormally() {
-			var log = Run("/update", "/productname=" + product, "/regname=" + regName, "/regnamex64=" + regName);
+			var log = Run("/createdesktopshortcuts", "/productname=" + product, "/regname=" + regName);
 			Assert.Contains("Exception: ", log);
-			Assert.DoesNotContain("End update", log);
 		}
 	}
 }

@@ -37,8 +37,8 @@ namespace PlugInPostInstaller
                         }
 
                         // add bin to shortcuts must be bin folder
-                        sInstallDirectory32 = Path.Combine(sInstallDirectory32, sBinFolder);
-                        sInstallDirectory64 = Path.Combine(sInstallDirectory64, sBinFolder);
+                        sInstallDirectory32 = String.IsNullOrEmpty(sInstallDirectory32) ? sInstallDirectory32 : Path.Combine(sInstallDirectory32, sBinFolder);
+                        sInstallDirectory64 = String.IsNullOrEmpty(sInstallDirectory64) ? sInstallDirectory64 : Path.Combine(sInstallDirectory64, sBinFolder);
 
                         // sanity checks
                         if (String.IsNullOrEmpty(sInstallDirectory32) == true)
