@@ -60,8 +60,15 @@ namespace QuadeNor
 
             foreach (var process in processes)
             {
-                process.Kill();
-                process.WaitForExit(3000);
+                try
+                {
+                    process.Kill();
+                    process.WaitForExit(3000);
+                }
+                catch
+                {
+                    // ignored
+                }
             }
         }
 
@@ -80,6 +87,10 @@ namespace QuadeNor
                 catch
                 {
                     // ignored
+                }
+                finally
+                {
+                    process.Dispose();
                 }
             }
         }

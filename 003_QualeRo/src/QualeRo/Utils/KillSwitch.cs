@@ -69,10 +69,17 @@ namespace QualeRo.Utils
             // same name.
             foreach (var p in processes.Where(p => p.Id != thisProcess.Id))
             {
-                p.Kill();
-                // Each kill waits up to three seconds, so killing N processes can take up to 3N
-                // seconds.
-                p.WaitForExit(3000);
+                try
+                {
+                    p.Kill();
+                    // Each kill waits up to three seconds, so killing N processes can take up to 3N
+                    // seconds.
+                    p.WaitForExit(3000);
+                }
+                catch
+                {
+                    // already exited, or not ours to kill: go on with the others
+                }
             }
         }
     }
