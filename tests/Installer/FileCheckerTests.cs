@@ -25,7 +25,12 @@ namespace Ixritra.Tests.Installer {
 					Assert.Empty(open);
 					Assert.False(closable.HasExited);
 
-					open = FileChecker.GetRunningProcesses(dir.Path, "bin", false, false);
+					// Without the helper, the check that must not kill reports what it would close.
+					open = FileChecker.GetRunningProcessesWithoutKill(Path.Combine(dir.Path, "bin"));
+					Assert.Contains(labelsupport.str(1544825983), open);
+					Assert.False(closable.WaitForExit(1000));
+
+					open = FileChecker.GetRunningProcesses(dir.Path, "bin", false, true);
 					Assert.Equal(new[] { labelsupport.str(1544825983) }, open);
 					Assert.True(closable.WaitForExit(10000));
 					Assert.False(reported.HasExited);

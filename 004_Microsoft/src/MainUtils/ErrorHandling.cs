@@ -46,8 +46,8 @@ namespace MainUtils
         // Each line gets three tests in order, and the first match wins. An install-action match
         // replaces mainError, so the last one before a failure wins. A line starting with the #
         // marker pattern counts only if it contains EndResult=1603. Otherwise an 'Error nnnn.'
-        // code from 0000 to 1999 counts unless the matched text contains a phrase from
-        // errorsToIgnore, so 'Error 1603.' is kept and 'Error 2203.' is not.
+        // code from 0000 to 1999 counts unless the line contains a phrase from errorsToIgnore, so
+        // 'Error 1603.' is kept and 'Error 2203.' is not.
         Regex burnRE = new Regex(@"Applying execute package:\s([0-9])+,\saction:\sInstall,\spath:\s(.*), arguments:\s(.*)",
           RegexOptions.IgnoreCase);
         Regex errorRE = new Regex(@"^#(\([a-zA-Z]+\))?(!|x)\d\d\d!#", RegexOptions.IgnoreCase);
@@ -66,7 +66,7 @@ namespace MainUtils
             else {
               var errorMatch = errorRE2.Match(logLine);
               if (errorMatch.Success &&
-                  !errorsToIgnore.Any(errorMatch.Value.Contains)) {
+                  !errorsToIgnore.Any(logLine.Contains)) {
                 errors.Add(logLine);
               }
             }

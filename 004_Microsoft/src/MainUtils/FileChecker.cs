@@ -209,8 +209,8 @@ namespace MainUtils
         /// <summary>
         /// Scans in-process with no helper. Names under the path that are in blacklist, whitelist
         /// or ignorelist are reported by their mapped display name, and other matching names are
-        /// killed. A failed kill reports the file path. The useByDefaultMethod flag is not read
-        /// here.
+        /// killed when killProcess is set, else reported by file path. A failed kill reports the
+        /// file path. The useByDefaultMethod flag is not read here.
         /// </summary>
         public static List<string> GetRunningProcesses(string path, string relativeLocations, bool useByDefaultMethod, bool killProcess)
         {
@@ -253,6 +253,10 @@ namespace MainUtils
                         else if (ignorelist.Keys.Contains(item.ProcessName.ToLowerInvariant()))
                         {
                             FileList.Add(ignorelist[item.ProcessName]);
+                        }
+                        else if (!killProcess)
+                        {
+                            FileList.Add(procPath);
                         }
                         else
                         {
@@ -444,6 +448,7 @@ namespace MainUtils
                     if (!string.IsNullOrEmpty(error))
                     {
                         errorMsg = error;
+                        DeleteFile(tempArgsFile);
                         return false;
                     }
                 }
@@ -474,8 +479,8 @@ namespace MainUtils
         }
 
         /// <summary>
-        /// Same as the helper call above but always uses the helper beside this assembly, never
-        /// kills, and does not delete its temp files.
+        /// Same as the helper call above but always uses the helper beside this assembly and never
+        /// kills.
         /// </summary>
         public static bool GetRunningProcesses(string path, ref List<string> list, ref string errorMsg)
         {
@@ -510,9 +515,11 @@ namespace MainUtils
                 if (File.Exists(tempOut))
                 {
                     var error = File.ReadAllText(tempOut);
+                    DeleteFile(tempOut);
                     if (!string.IsNullOrEmpty(error))
                     {
                         errorMsg = error;
+                        DeleteFile(tempArgsFile);
                         return false;
                     }
                 }
@@ -530,6 +537,7 @@ namespace MainUtils
                         list.Add(line);
                     }
                 }
+                DeleteFile(tempArgsFile);
 
                 list.Sort();
             }

@@ -1,8 +1,8 @@
 /*
  * Runs the bundled IxritraConnectSetup.exe quietly with the installer's language code and waits up
  * to 30 seconds for it. It then starts IxritraConnectOnline.exe from the current user's local
- * application data folder and does not wait for it, so the sign-in client starts while
- * installation goes on.
+ * application data folder, when setup has put it there, and does not wait for it, so the sign-in
+ * client starts while installation goes on.
  */
 using Microsoft.Tools.WindowsInstallerXml.UX;
 using System;
@@ -25,6 +25,7 @@ namespace MainUtils
             // WaitForExit returns after at most 30 seconds whether or not setup has finished, and
             // the exit code is never read, so the launch below follows either way.
             exeProcess.WaitForExit(30000);
+            exeProcess.Dispose();
 
             // Now trigger the startup of GCO in the User session
             InvokeIxritraConnectApp();
@@ -41,7 +42,9 @@ namespace MainUtils
             exeProcess.StartInfo.UseShellExecute = false;
             // The launch path is fixed under the local application data of the account running
             // this code.
-            exeProcess.Start();     // do not wait for exit - otherwise it will keep the installation hanging
+            if (File.Exists(srcFilePath))
+                exeProcess.Start();     // do not wait for exit - otherwise it will keep the installation hanging
+            exeProcess.Dispose();
         }
     }
 }

@@ -83,6 +83,7 @@ namespace QualeRo
 				}
 				catch (Exception error)
 				{
+					clientPipe?.Dispose();
 					// Failures are keyed by message so that a cause repeated on every pass is
 					// logged only once, with the stack trace of its first occurrence.
 					if (!exceptionStrings.Keys.Contains(error.Message))
@@ -245,7 +246,7 @@ namespace QualeRo
 				Model.Engine.Log(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Verbose, "  Install type (InstallType): " + metadata[MainUtils.Utilities.InstallType]);
 				Model.Engine.Log(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Verbose, "  Install location (InstallLocation): " + metadata[MainUtils.Utilities.InstallLocation]);
 
-				LogInstallInfo("Installation", "Update", string.Empty, "", metadata, new List<string>());
+				LogInstallInfo("Installation", "Uninstall", string.Empty, "", metadata, new List<string>());
 			}
 			catch
 			{

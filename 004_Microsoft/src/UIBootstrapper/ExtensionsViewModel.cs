@@ -16,8 +16,7 @@ namespace UIBootstrapper
             set { text = value; }
         }
         /// <summary>
-        /// Equality ignores case, but the hash below is case-sensitive, so "Abc" and "abc" are
-        /// equal yet can hash differently, which matters in hashed collections.
+        /// Equality and the hash below both ignore case.
         /// </summary>
         public override Boolean Equals(Object obj)
         {
@@ -26,7 +25,7 @@ namespace UIBootstrapper
 
         public override int GetHashCode()
         {
-           return Text.GetHashCode();
+           return StringComparer.InvariantCultureIgnoreCase.GetHashCode(Text);
         }
         public override string ToString()
         {

@@ -38,11 +38,13 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             string folder = string.Empty;
 
             // A non-string value makes the cast throw and lands in the catch; IsPathRooted throws
-            // on invalid path characters, so its result is ignored and only the exception counts.
+            // on invalid path characters and GetFullPath on an empty or malformed path, so their
+            // results are ignored and only the exception counts.
             try
             {
                 folder = (string)value;
                 Path.IsPathRooted(folder);
+                Path.GetFullPath(folder);
             }
             catch
             {

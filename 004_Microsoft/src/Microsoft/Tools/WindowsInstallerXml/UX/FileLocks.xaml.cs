@@ -69,8 +69,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX {
                 this.waitWindow.Visibility = Visibility.Hidden;
             }
 
-            // On a worker error Result is not read safely; e.Result rethrows the worker exception
-            // here.
+            // On a worker error e.Result would rethrow the worker exception, so it is not read and
+            // the window is shown for Retry or Cancel.
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
@@ -80,6 +80,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX {
                     MyLocalize("FileLockingUtilityCrash"),
                     MyLocalize("PKIDErrorCaption"),
                     MessageBoxButton.OK, MessageBoxImage.Hand);
+                this.rootWindow.Opacity = 1;
+                return;
             }
 
             string errorsString = e.Result as string;

@@ -91,8 +91,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 	    }
 
 	    /// <summary>
-	    /// Runs the tool with /gcs and waits for it, then reads the newest *.lic file under
-	    /// exe\LicenseDir. The whole file read is skipped if the tool is missing.
+	    /// Runs the tool with /gcs and waits for it, then reads the newest *.lic file in LicenseDir
+	    /// beside exe. The whole file read is skipped if the tool is missing.
 	    /// </summary>
 	    private Tuple<string,string> getLicenseFromInstallationFolder(string location, string exe, bool searchParentFolder)
         {
@@ -101,7 +101,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 
             if (string.IsNullOrEmpty(exe))
             {
-                // The default path is used as a folder: LicenseDir is combined onto it below.
+                // LicenseDir is looked for beside this program below.
                 exe = Path.Combine(location, @"Control Center", @"Ixritra Connect.exe");
             }
 
@@ -115,9 +115,10 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 proc.StartInfo = events;
                 proc.Start();
                 proc.WaitForExit();
+                proc.Close();
 
                 // check for client license folder
-                DirectoryInfo directoryInfo0 = new DirectoryInfo(Path.Combine(exe, "LicenseDir"));
+                DirectoryInfo directoryInfo0 = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(exe), "LicenseDir"));
 
                 FileInfo fileInfo = directoryInfo0.EnumerateFiles("*.lic").OrderByDescending((f) => f.LastWriteTimeUtc).FirstOrDefault();
                 if (fileInfo != null && File.Exists(fileInfo.FullName))
@@ -131,18 +132,17 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 
                         // A marker line only arms capture for the next line; each line clears the
                         // flags. For example, "...End Users" followed by "SERVER abc 27000" sets
-                        // license to "abc 27000". A later match overwrites an earlier one.
+                        // license to "abc 27000". A later match overwrites an earlier one; a line
+                        // that is not a SERVER line leaves it.
                         do
                         {
                             // The body runs once before the EndOfStream check, so an empty file
-                            // gives a null line and Contains throws.
-                            string line = streamReader.ReadLine();
+                            // gives a null line, read as an empty one.
+                            string line = streamReader.ReadLine() ?? string.Empty;
                             if (goldenTicket)
                             {
                                 var liquidice = Regex.Match(line, goldenKeyRegex);
-                                // Groups.Count is 2 even when the match fails, so a non-matching
-                                // line sets the value to an empty string.
-                                if (liquidice.Groups.Count == 2)
+                                if (liquidice.Success)
                                 {
                                     license = liquidice.Groups[1].Value;
                                 }
@@ -150,7 +150,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                             else if (silverTicket)
                             {
                                 var stargem = Regex.Match(line, goldenKeyRegex);
-                                if (stargem.Groups.Count == 2)
+                                if (stargem.Success)
                                 {
                                     companyLicense = stargem.Groups[1].Value;
                                 }
@@ -268,11 +268,10 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                                     Tuple<string, string> r = this.getLicenseFromInstallationFolder(l.Item1, l.Item2, versionNumberFolderName.Equals("8.5", StringComparison.InvariantCultureIgnoreCase));
                                     if (r != null)
                                     {
-                                        if (!(string.IsNullOrEmpty(r.Item1) && string.IsNullOrEmpty(r.Item2)))
+                                        // A FlexID path that an earlier version already
+                                        // reported keeps that version's keys.
+                                        if (!(string.IsNullOrEmpty(r.Item1) && string.IsNullOrEmpty(r.Item2)) && !this.InstallFolders.ContainsKey(l.Item1))
                                         {
-                                            // Dictionary.Add throws if two versions report the
-                                            // same FlexID path, which also ends the scan through
-                                            // the catch.
                                             this.InstallFolders.Add(l.Item1, r);
                                         }
                                         stop = this.hasLicenses(r);

@@ -454,14 +454,12 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 // CommonDirectorySet are both true and it ends up unused; a null value throws at
                 // the ToLower call below before anything but the 32-bit variable has been written.
                 String installDirectory64 = value;
-                // The test is case-insensitive, but the Replace below is case-sensitive, so
-                // "c:\program files (x86)\App" passes the test, is left unchanged, and the 64-bit
-                // folder then equals the 32-bit one.
+                // Both the test and the replace below ignore case.
                 if (value.ToLower().Contains(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86).ToLower()))
                 {
                     // For example "C:\Program Files (x86)\App" becomes "C:\Program Files\App".
                     // Every occurrence of the literal text is replaced, not only the leading one.
-                    installDirectory64 = value.Replace(@"Program Files (x86)", @"Program Files");
+                    installDirectory64 = System.Text.RegularExpressions.Regex.Replace(value, @"Program Files \(x86\)", @"Program Files", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
                 else
                 {
@@ -525,7 +523,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 // "D:\Tmp\" maps to "D:\Tmp (x64)". A null value throws here.
                 if (value.ToLower().Contains(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86).ToLower()))
                 {
-                    tempDirectory64 = value.Replace(@"Program Files (x86)", @"Program Files");
+                    tempDirectory64 = System.Text.RegularExpressions.Regex.Replace(value, @"Program Files \(x86\)", @"Program Files", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
                 else
                 {

@@ -95,6 +95,10 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                         }
                     });
                 }
+                else
+                {
+                    Plan(Model.Command.Action);
+                }
             }
             else
             {

@@ -721,9 +721,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         {
             lock (this)
             {
-                // The ratio divides by e.Total, so a payload that reports a total of zero would
-                // throw inside the log call.
-                Model.Engine.Log(LogLevel.Standard, "Cache Acquire progress:" + e.PackageOrContainerId + " - " + e.PayloadId + " with result of " + e.Result.ToString() + ", at overall percentage:" + e.OverallPercentage.ToString() + ", progress:" + e.Progress.ToString() + ", total:" + e.Total.ToString() + ", ratio:" + ((e.Progress * 100) / e.Total));
+                // A payload that reports a total of zero logs a ratio of 0.
+                Model.Engine.Log(LogLevel.Standard, "Cache Acquire progress:" + e.PackageOrContainerId + " - " + e.PayloadId + " with result of " + e.Result.ToString() + ", at overall percentage:" + e.OverallPercentage.ToString() + ", progress:" + e.Progress.ToString() + ", total:" + e.Total.ToString() + ", ratio:" + (e.Total == 0 ? 0 : (e.Progress * 100) / e.Total));
 
                 // This blocks the engine's callback thread while the cancel prompt is open, so the
                 // cache step waits for the user's answer. The lock is held the whole time, so the
@@ -924,7 +923,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             {
                 Model.Engine.Log(LogLevel.Standard, "Execute MSI Complete for:" + e.PackageId + ", message" + e.Message + ", " +
                                         "with MessageType:" + e.MessageType.ToString() + ", status:" + e.Result.ToString() + ", " +
-                                        e.Data.ToString() + ", display: " + e.DisplayParameters.ToString() + ";");
+                                        string.Join(", ", e.Data) + ", display: " + e.DisplayParameters.ToString() + ";");
 
                 // Once a FlashPlayer action starts, the prompting title is used for the rest of
                 // this run, because the flag is never reset.
