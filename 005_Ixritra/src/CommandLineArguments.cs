@@ -16,10 +16,11 @@ public class CommandLineArguments
         string pname = null;
         foreach (string arg in args)
         {
-            if (arg.StartsWith("-") || arg.StartsWith("/") || pname != null)
+            bool isSwitch = arg.StartsWith("-") || arg.StartsWith("/");
+            if (isSwitch || pname != null)
             {
                 // a plain argument after a switch is that switch's value
-                string[] chunk = arg.StartsWith("-") || arg.StartsWith("/") ? rx.Split(arg, 3) : new[] { arg }; // split a switch into chunks: prefix name value
+                string[] chunk = isSwitch ? rx.Split(arg, 3) : new[] { arg }; // split a switch into chunks: prefix name value
                 switch (chunk.Length)
                 {
                     case 1:  // no chunks: a single value
