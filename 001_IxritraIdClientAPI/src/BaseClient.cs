@@ -15,7 +15,7 @@ namespace Ixritra.Id.Client.API
     {
         private static readonly ILog log = LogManager.GetLogger(typeof(BaseClient));
 
-        private const string AuthenticationKey = "IxritraId";
+        protected const string AuthenticationKey = "IxritraId";
 
         protected readonly string Format = "application/json";
 

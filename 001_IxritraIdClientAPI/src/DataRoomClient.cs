@@ -56,8 +56,6 @@ namespace Ixritra.Id.Client.API
 
         private readonly string FoldersUrl = @"/api/{0}/folders";
 
-        private readonly string AuthenticationKey = "IxritraId";
-
         /// <summary>
         /// Url to get / delete items from the "other" group.
         /// </summary>
@@ -70,11 +68,11 @@ namespace Ixritra.Id.Client.API
         public DataRoomClient(string uri, string edrUri)
           : base(uri)
         {
-            var uri2 = edrUri.TrimEnd(new[] { '/' });
+            var edrBaseUri = edrUri.TrimEnd(new[] { '/' });
             // The handler reuses the base class cookie jar and credentials, so cookies from the
             // base client go out on data-room requests as well. Setting Proxy to null with the
             // default UseProxy leaves the system proxy in use.
-            var requestHelper = new HttpClientHandler()
+            var edrHandler = new HttpClientHandler()
             {
                 CookieContainer = cookieJar,
                 Credentials = credentials,
@@ -82,9 +80,9 @@ namespace Ixritra.Id.Client.API
             };
             // The timeout is raised so that large batch uploads and room detail calls are not cut
             // off at the HttpClient default of 100 seconds.
-            this.edrRequest = new HttpClient(requestHelper)
+            this.edrRequest = new HttpClient(edrHandler)
             {
-                BaseAddress = new Uri(uri2),
+                BaseAddress = new Uri(edrBaseUri),
                 Timeout = new TimeSpan(0, 10, 0) // 10 Minutes, instead of 100 seconds timeout.
             };
         }
@@ -390,8 +388,8 @@ namespace Ixritra.Id.Client.API
             // All three query values are always sent. Empty folderId or fileId values go out as
             // "folderId=&fileId=". The bool is formatted as "True" or "False". Passing
             // updateLastAccessTime=false asks for the details without the last-access update.
-            string roomselections = string.Format("{0}/{1}/details?folderId={2}&fileId={3}&updateLastAccessTime={4}", RoomsUrl, roomId, folderId, fileId, updateLastAccessTime);
-            var httpResponseMessage = WrapCall(sessionId, () => this.edrRequest.GetAsync(roomselections).Result);
+            string detailsUrl = string.Format("{0}/{1}/details?folderId={2}&fileId={3}&updateLastAccessTime={4}", RoomsUrl, roomId, folderId, fileId, updateLastAccessTime);
+            var httpResponseMessage = WrapCall(sessionId, () => this.edrRequest.GetAsync(detailsUrl).Result);
             if (httpResponseMessage.IsSuccessStatusCode)
             {
                 return httpResponseMessage.Content.ReadAsAsync<RoomDetails>().Result;

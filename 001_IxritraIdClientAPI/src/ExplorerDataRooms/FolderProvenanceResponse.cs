@@ -3,15 +3,15 @@ using System.Runtime.Serialization;
 
 namespace Ixritra.Id.Client.API.ExplorerDataRooms
 {
-     /// <summary>
-     /// One page of folder history. Count and Offset come back from the server alongside the
-     /// Entries list.
-     /// </summary>
-     [DataContract(Namespace = "http://schemas.vendor.example/id/api")]
+    /// <summary>
+    /// One page of folder history. Count and Offset come back from the server alongside the
+    /// Entries list.
+    /// </summary>
+    [DataContract(Namespace = "http://schemas.vendor.example/id/api")]
     public class FolderProvenanceResponse : IExtensibleDataObject
     {
         /// <summary>
-        /// Gets or set the coutn
+        /// Gets or sets the count
         /// </summary>
         [DataMember(Order = 1)]
         public int Count { get; set; }
