@@ -20,10 +20,10 @@ public class CommandLineArguments {
 	public CommandLineArguments( string[] args ) {
 		// Split with a count of 3 keeps later separators inside the value:
 		// /single_install_folder=C:\Old gives an empty string, then the name, then C:\Old.
-		Regex mNamedParameters = new Regex(@"^-{1,2}|^/|=|:",
+		Regex switchSeparators = new Regex(@"^-{1,2}|^/|=|:",
 			RegexOptions.IgnoreCase|RegexOptions.Compiled);
 		// Strips at most one quote from each end, so "C:\Old" becomes C:\Old.
-		Regex mEscapeQuotes	 = new Regex(@"^['""]?(.*?)['""]?$",
+		Regex enclosingQuotes = new Regex(@"^['""]?(.*?)['""]?$",
 			RegexOptions.IgnoreCase|RegexOptions.Compiled);
 
 		// Holds a name that has no inline value yet; it is stored as "true" when the next name
@@ -32,14 +32,14 @@ public class CommandLineArguments {
 
 		foreach( string arg in args ) {
 			if( arg.StartsWith("-") || arg.StartsWith("/")) {
-				string[] parts = mNamedParameters.Split( arg, 3 );
+				string[] parts = switchSeparators.Split( arg, 3 );
 
 				switch( parts.Length ) {
 					case 1:
 						// Found a value (for the last parameter found (space separator))
 						if( param != null ) {
 							if (!namedParameters.ContainsKey(param)) {
-								parts[0] = mEscapeQuotes.Replace(parts[0], "$1");
+								parts[0] = enclosingQuotes.Replace(parts[0], "$1");
 								namedParameters.Add(param, parts[0]);
 							}
 							param = null;
@@ -69,7 +69,7 @@ public class CommandLineArguments {
 
 						// Remove possible enclosing characters (",')
 						if( !namedParameters.ContainsKey(param) ) {
-							parts[2] = mEscapeQuotes.Replace( parts[2], "$1" );
+							parts[2] = enclosingQuotes.Replace( parts[2], "$1" );
 							namedParameters.Add(param, parts[2]);
 						}
 

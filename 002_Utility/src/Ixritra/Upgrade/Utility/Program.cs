@@ -15,7 +15,7 @@ namespace Ixritra.Upgrade.Utility {
 			var installFolder = arguments["single_install_folder"];
 			// A blank, missing or non-existent folder makes the program end without running either
 			// tool.
-			if (!(string.IsNullOrWhiteSpace(installFolder) || !Directory.Exists(installFolder))) {
+			if (!string.IsNullOrWhiteSpace(installFolder) && Directory.Exists(installFolder)) {
 
 				UninstallLicense(installFolder);
 
@@ -46,7 +46,7 @@ namespace Ixritra.Upgrade.Utility {
 				proc.Start();
 				// Reading all output before WaitForExit keeps the child from blocking on a full
 				// redirected output pipe.
-				var result = proc.StandardOutput.ReadToEnd();
+				proc.StandardOutput.ReadToEnd();
 				proc.WaitForExit();
 				proc.Close();
 			}
@@ -85,7 +85,7 @@ namespace Ixritra.Upgrade.Utility {
 				var proc = new Process { StartInfo = procStartInfo };
 				proc.Start();
 				// Output is drained before waiting, for the same reason as in UninstallResources.
-				var result = proc.StandardOutput.ReadToEnd();
+				proc.StandardOutput.ReadToEnd();
 				proc.WaitForExit();
 				proc.Close();
 			}
