@@ -1,5 +1,3 @@
-using QualeRo.Settings;
-
 namespace QualeRo
 {
     internal enum Language

@@ -9,13 +9,13 @@ namespace QualeRo.Settings
     internal class StoreHelpers
     {
         /// <summary>
-        /// Loads a file and deserializes the file contents calling the given action with the deserialied object.
+        /// Loads a file and deserializes the file contents calling the given action with the deserialized object.
         /// </summary>
         /// <param name="name">The name of the file to load into the value.</param>
         /// <param name="keyArray">The 48 byte array to use as a crypto key and IV.</param>
-        /// <param name="deserialiationMethod">The callback to deserialize the file stream into the object.</param>
+        /// <param name="deserializationMethod">The callback to deserialize the file stream into the object.</param>
         /// <param name="defaultConstructor">The callback to set any default values if the load fails</param>
-        internal static bool Load(string name, byte[] keyArray, Action<CryptoStream> deserialiationMethod, Action defaultConstructor)
+        internal static bool Load(string name, byte[] keyArray, Action<CryptoStream> deserializationMethod, Action defaultConstructor)
         {
             var fileName = MakeFilename(name);
             using (var mutex = LockStoreMutex(fileName, out var hasHandle))
@@ -49,12 +49,12 @@ namespace QualeRo.Settings
 	                                        aes.Key = keyArray.Take(32).ToArray();
 	                                        aes.IV = keyArray.Skip(32).ToArray();
 
-	                                        // Create an encryptor to perform the stream transform.
+	                                        // Create a decryptor to perform the stream transform.
 	                                        var decryptor = aes.CreateDecryptor(aes.Key, aes.IV);
 
 	                                        using (var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read))
 	                                        {
-	                                            deserialiationMethod(cryptoStream);
+	                                            deserializationMethod(cryptoStream);
 	                                        }
 	                                        // ReSharper disable once AccessToDisposedClosure
 	                                        fs.Close();

@@ -1,5 +1,3 @@
-using System.Runtime.Versioning;
-
 namespace QualeRo.Settings
 {
     /// <summary>

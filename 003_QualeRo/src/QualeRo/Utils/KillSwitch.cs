@@ -47,7 +47,7 @@ namespace QualeRo.Utils
                     if (isOurs && Process.GetProcessesByName(processName).Length == 0)
                     {
                         // No other instance holds this one and no process is left. 
-                        // This means instaler can safely take over. 
+                        // This means installer can safely take over. 
                         return true;
                     }
 
