@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using Microsoft.Win32;
 using MainUtils;
 
 namespace PlugInPostInstaller

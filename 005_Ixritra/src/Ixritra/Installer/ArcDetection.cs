@@ -7,7 +7,7 @@ namespace Ixritra.Installer
     public static class ArcDetection
     {
         /// <summary>
-        /// Convert a string to version, for exaple "1.2.3" to "new Version(1, 2, 3)".
+        /// Convert a string to version, for example "1.2.3" to "new Version(1, 2, 3)".
         /// </summary>
         public static Version ConvertToVersion(string version)
         {
@@ -28,16 +28,15 @@ namespace Ixritra.Installer
         /// </summary>
         static private string GetRealVersionString(string key)
         {
-            RegistryKey ss = null;
-            ss = Registry.LocalMachine.OpenSubKey(key);
-            if (ss == null) return string.Empty;
-            if (ss.GetValue("RealVersion") != null)
+            RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(key);
+            if (registryKey == null) return string.Empty;
+            if (registryKey.GetValue("RealVersion") != null)
             {
-                string realVersion = ss.GetValue("RealVersion").ToString();
-                ss.Close();
+                string realVersion = registryKey.GetValue("RealVersion").ToString();
+                registryKey.Close();
                 return realVersion;
             }
-            ss.Close();
+            registryKey.Close();
             return string.Empty;
         }
 
@@ -59,7 +58,7 @@ namespace Ixritra.Installer
             var v = ConvertToVersion(GetGeneralArcGISVersionString());
             if (v != null)
             {
-                return GetRealVersionString(string.Format("{0}{1}.{2}", baseKey, v.Major.ToString(), v.Minor.ToString()));
+                return GetRealVersionString(string.Format("{0}{1}.{2}", baseKey, v.Major, v.Minor));
             }
             else return string.Empty;
         }
@@ -154,7 +153,7 @@ namespace Ixritra.Installer
 
             if (!string.IsNullOrWhiteSpace(engineVersion))
             {
-                var v = ArcDetection.ConvertToVersion(engineVersion);
+                var v = ConvertToVersion(engineVersion);
                 if (v.Major < 10 || (v.Major == 10 && v.Minor < 3)) return false;
                 else return true;
             }
@@ -251,8 +250,7 @@ namespace Ixritra.Installer
         static public string GetArcEngineInstallLocation(string versionString)
         {
             string fullKey = string.Format("SOFTWARE\\ESRI\\Engine{0}", versionString);
-            RegistryKey rkey = null;
-            rkey = Registry.LocalMachine.OpenSubKey(fullKey);
+            RegistryKey rkey = Registry.LocalMachine.OpenSubKey(fullKey);
             if (rkey == null) return string.Empty;
             if (rkey.GetValue("InstallDir") != null)
             {
