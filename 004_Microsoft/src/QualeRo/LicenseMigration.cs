@@ -36,70 +36,70 @@ namespace QualeRo {
       public bool errorMessage;
     }
 
-    public void __n5fe08e86838aedd74caa7ef0(IProtocol iprot) {
-      iprot.jx();
+    public void Read(IProtocol iprot) {
+      iprot.IncrementRecursionDepth();
       try {
-        iprot.__nd958c21553522e2692fa1a5f();
+        iprot.ReadStructBegin();
         while (true) {
-          FieldHeader field = iprot.__n34649c4298847c72d682052c();
-          if ((byte) field.fn() == 0) {
+          FieldHeader field = iprot.ReadFieldBegin();
+          if ((byte) field.Type == 0) {
             break;
           }
-          switch (field.fo()) {
+          switch (field.ID) {
           case 1:
-            if (field.fn()==TypeCode.Bool) {
-              this.ReturnCode(iprot.__n5a9bcbebe4fe59b52a6219b4());
+            if (field.Type==TypeCode.Bool) {
+              this.ReturnCode(iprot.ReadBool());
             } else {
-              SkipHelper.jz(iprot, field.fn());
+              SkipHelper.Skip(iprot, field.Type);
             }
             break;
           case 2:
-            if (field.fn()==TypeCode.String) {
-              this.ErrorMessage(iprot.__nc637a8cce02d27647e498dcc());
+            if (field.Type==TypeCode.String) {
+              this.ErrorMessage(iprot.ReadString());
             } else {
-              SkipHelper.jz(iprot, field.fn());
+              SkipHelper.Skip(iprot, field.Type);
             }
             break;
           default:
-            SkipHelper.jz(iprot, field.fn());
+            SkipHelper.Skip(iprot, field.Type);
             break;
           }
-          iprot.__n0e0a1d51d4e6ce0440d1b722();
+          iprot.ReadFieldEnd();
         }
-        iprot.__n5a222ac843060f4bdbd9f819();
+        iprot.ReadStructEnd();
       }
       finally {
-        iprot.jy();
+        iprot.DecrementRecursionDepth();
       }
     }
 
     public void Write(IProtocol oprot) {
-      oprot.jx();
+      oprot.IncrementRecursionDepth();
       try {
         StructHeader struc = new StructHeader("LicenseMigration");
-        oprot.__n2d03dd4bf377f98b6b132079(struc);
+        oprot.WriteStructBegin(struc);
         FieldHeader field = default(FieldHeader);
         if (__isset.returnCode) {
-          field.fm("returnCode");
-          field.fm(TypeCode.Bool);
-          field.fm((short)1);
-          oprot.__n2d03dd4bf377f98b6b132079(field);
-          oprot.__nff338a2545d80675dc0f0308(this.ReturnCode());
-          oprot.__n048a25c02e01baf0c2ca5ecf();
+          field.Name = "returnCode";
+          field.Type = TypeCode.Bool;
+          field.ID = 1;
+          oprot.WriteFieldBegin(field);
+          oprot.WriteBool(this.ReturnCode());
+          oprot.WriteFieldEnd();
         }
         if (this.ErrorMessage() != null && __isset.errorMessage) {
-          field.fm("errorMessage");
-          field.fm(TypeCode.String);
-          field.fm((short)2);
-          oprot.__n2d03dd4bf377f98b6b132079(field);
-          oprot.__n2d03dd4bf377f98b6b132079(this.ErrorMessage());
-          oprot.__n048a25c02e01baf0c2ca5ecf();
+          field.Name = "errorMessage";
+          field.Type = TypeCode.String;
+          field.ID = 2;
+          oprot.WriteFieldBegin(field);
+          oprot.WriteString(this.ErrorMessage());
+          oprot.WriteFieldEnd();
         }
-        oprot.__n5da664427ae35d4614e7f81c();
-        oprot.__ne75bafe81b99a9931a623258();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
       }
       finally {
-        oprot.jy();
+        oprot.DecrementRecursionDepth();
       }
     }
 

@@ -43,46 +43,46 @@ namespace QualeRo
       /// to SkipHelper, so its setter and isset flag stay untouched. Nothing is reset first, so a
       /// reused instance keeps earlier values for fields absent from the input.
       /// </summary>
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         // The finally makes sure the call paired with the opening call also runs when reading
         // throws part way through.
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             // A type code of 0 ends the field list. It is checked before the id is used, so the
             // stop marker never reaches the id handling.
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             if ( fieldId == 0 )
             {
               // The id and the type code must both match. A bool sent under id 0 with another type
               // is not converted.
-              if ( field.fn() == TypeCode.Bool )
-                this.SetSuccess( protocol.__n5a9bcbebe4fe59b52a6219b4() );
+              if ( field.Type == TypeCode.Bool )
+                this.SetSuccess( protocol.ReadBool() );
               else
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
             }
             else
-              SkipHelper.jz( protocol, field.fn() );
+              SkipHelper.Skip( protocol, field.Type );
             
             // This runs once per field, whether the field was stored or passed to SkipHelper.
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -92,32 +92,32 @@ namespace QualeRo
       /// </summary>
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           // The header opens the record. The two calls after the field block must come in this
           // order to close it; without them the reader never sees its stop marker.
           StructHeader structHeader = new StructHeader( StringTable.qv( 334891324 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           // One header value is reused for every field. Each block sets its name, type and id
           // again before writing it.
           fieldHeader = default( FieldHeader );
           if ( this.__isset.success )
           {
-            fieldHeader.fm( StringTable.qv( 334892156 ) );
-            fieldHeader.fm( TypeCode.Bool );
-            fieldHeader.fm( (short) 0 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__nff338a2545d80675dc0f0308( this.GetSuccess() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Type = TypeCode.Bool;
+            fieldHeader.ID = 0;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteBool( this.GetSuccess() );
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -200,92 +200,92 @@ namespace QualeRo
         this._pid = value;
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             // The ids and types here must match those used in Write. A change on one side only
             // makes the other side skip that field with no error.
             switch ( fieldId )
             {
               case 1:
-                if ( field.fn() == TypeCode.String )
-                  this.SetApplicationName( protocol.__nc637a8cce02d27647e498dcc() );
+                if ( field.Type == TypeCode.String )
+                  this.SetApplicationName( protocol.ReadString() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 2:
-                if ( field.fn() == TypeCode.I32 )
-                  this.SetPid( protocol.__na7368713b5f61235de9e02fb() );
+                if ( field.Type == TypeCode.I32 )
+                  this.SetPid( protocol.ReadI32() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               default:
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
                 break;
             }
             
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334893516 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           // Both conditions are needed. The flag alone would allow a null string to reach the
           // writer, and a non-null value without the flag is never sent.
           if ( this.GetApplicationName() != null && this.__isset.applicationName )
           {
-            fieldHeader.fm( StringTable.qv( 334891369 ) );
-            fieldHeader.fm( TypeCode.String );
-            fieldHeader.fm( (short) 1 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__n2d03dd4bf377f98b6b132079( this.GetApplicationName() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334891369 );
+            fieldHeader.Type = TypeCode.String;
+            fieldHeader.ID = 1;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteString( this.GetApplicationName() );
+            protocol.WriteFieldEnd();
           }
           // An int has no null, so the flag alone decides. A pid of 0 that was set explicitly is
           // still written.
           if ( this.__isset.pid )
           {
-            fieldHeader.fm( StringTable.qv( 334893539 ) );
-            fieldHeader.fm( TypeCode.I32 );
-            fieldHeader.fm( (short) 2 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__nff338a2545d80675dc0f0308( this.GetPid() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334893539 );
+            fieldHeader.Type = TypeCode.I32;
+            fieldHeader.ID = 2;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteI32( this.GetPid() );
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -340,49 +340,46 @@ namespace QualeRo
       {
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            // The id is read here only to leave the header in its usual state. Every field goes to
-            // SkipHelper whatever its id.
-            field.fo();
-            SkipHelper.jz( protocol, field.fn() );
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            SkipHelper.Skip( protocol, field.Type );
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           // Only the opening header and the two closing calls are written, so the output is an
           // empty record.
           StructHeader structHeader = new StructHeader( StringTable.qv( 334893457 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteStructBegin( structHeader );
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -405,47 +402,44 @@ namespace QualeRo
       {
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            // As in the other empty records, every incoming field is passed over whatever its id
-            // or type.
-            field.fo();
-            SkipHelper.jz( protocol, field.fn() );
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            SkipHelper.Skip( protocol, field.Type );
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334893140 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteStructBegin( structHeader );
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -496,94 +490,94 @@ namespace QualeRo
         this._error = value;
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             switch ( fieldId )
             {
               case 0:
-                if ( field.fn() == TypeCode.Bool )
-                  this.SetSuccess( protocol.__n5a9bcbebe4fe59b52a6219b4() );
+                if ( field.Type == TypeCode.Bool )
+                  this.SetSuccess( protocol.ReadBool() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 1:
                 // The flag is turned on and the new error object stored before its own read runs.
                 // If that nested read throws, the flag stays on and the object is left partly
                 // filled.
-                if ( field.fn() == TypeCode.Struct )
+                if ( field.Type == TypeCode.Struct )
                 {
                   this.SetError( new QualeRoError() );
-                  this.GetError().__n5fe08e86838aedd74caa7ef0( protocol );
+                  this.GetError().Read( protocol );
                 }
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               default:
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
                 break;
             }
             
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334893063 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           // The else makes success and error exclusive on the wire. When both flags are on, only
           // success is written and the error is dropped.
           if ( this.__isset.success )
           {
-            fieldHeader.fm( StringTable.qv( 334892156 ) );
-            fieldHeader.fm( TypeCode.Bool );
-            fieldHeader.fm( (short) 0 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__nff338a2545d80675dc0f0308( this.GetSuccess() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Type = TypeCode.Bool;
+            fieldHeader.ID = 0;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteBool( this.GetSuccess() );
+            protocol.WriteFieldEnd();
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.fm( StringTable.qv( 334893011 ) );
-            fieldHeader.fm( TypeCode.Struct );
-            fieldHeader.fm( (short) 1 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
+            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Type = TypeCode.Struct;
+            fieldHeader.ID = 1;
+            protocol.WriteFieldBegin( fieldHeader );
             this.GetError().Write( protocol );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -665,90 +659,90 @@ namespace QualeRo
         this._version = value;
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             // Either field may be missing. The matching getter then returns null and the isset
             // flag stays off.
             switch ( fieldId )
             {
               case 1:
-                if ( field.fn() == TypeCode.String )
-                  this.SetProductName( protocol.__nc637a8cce02d27647e498dcc() );
+                if ( field.Type == TypeCode.String )
+                  this.SetProductName( protocol.ReadString() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 2:
-                if ( field.fn() == TypeCode.String )
-                  this.SetVersion( protocol.__nc637a8cce02d27647e498dcc() );
+                if ( field.Type == TypeCode.String )
+                  this.SetVersion( protocol.ReadString() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               default:
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
                 break;
             }
             
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334893106 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           // Each string is written only when it is non-null and flagged. Sending just the version
           // is valid and gives a record that holds only id 2.
           if ( this.GetProductName() != null && this.__isset.productName )
           {
-            fieldHeader.fm( StringTable.qv( 334893273 ) );
-            fieldHeader.fm( TypeCode.String );
-            fieldHeader.fm( (short) 1 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__n2d03dd4bf377f98b6b132079( this.GetProductName() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334893273 );
+            fieldHeader.Type = TypeCode.String;
+            fieldHeader.ID = 1;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteString( this.GetProductName() );
+            protocol.WriteFieldEnd();
           }
           if ( this.GetVersion() != null && this.__isset.version )
           {
-            fieldHeader.fm( StringTable.qv( 334891838 ) );
-            fieldHeader.fm( TypeCode.String );
-            fieldHeader.fm( (short) 2 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__n2d03dd4bf377f98b6b132079( this.GetVersion() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334891838 );
+            fieldHeader.Type = TypeCode.String;
+            fieldHeader.ID = 2;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteString( this.GetVersion() );
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -827,92 +821,92 @@ namespace QualeRo
         this._error = value;
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             switch ( fieldId )
             {
               case 0:
-                if ( field.fn() == TypeCode.Bool )
-                  this.SetSuccess( protocol.__n5a9bcbebe4fe59b52a6219b4() );
+                if ( field.Type == TypeCode.Bool )
+                  this.SetSuccess( protocol.ReadBool() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 1:
                 // As in the other replies, the flag is set before the nested read, so a failed
                 // read leaves a partly filled error object flagged as set.
-                if ( field.fn() == TypeCode.Struct )
+                if ( field.Type == TypeCode.Struct )
                 {
                   this.SetError( new QualeRoError() );
-                  this.GetError().__n5fe08e86838aedd74caa7ef0( protocol );
+                  this.GetError().Read( protocol );
                 }
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               default:
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
                 break;
             }
             
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334893211 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           // If both flags are on, success is written and the error is not.
           if ( this.__isset.success )
           {
-            fieldHeader.fm( StringTable.qv( 334892156 ) );
-            fieldHeader.fm( TypeCode.Bool );
-            fieldHeader.fm( (short) 0 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__nff338a2545d80675dc0f0308( this.GetSuccess() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Type = TypeCode.Bool;
+            fieldHeader.ID = 0;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteBool( this.GetSuccess() );
+            protocol.WriteFieldEnd();
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.fm( StringTable.qv( 334893011 ) );
-            fieldHeader.fm( TypeCode.Struct );
-            fieldHeader.fm( (short) 1 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
+            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Type = TypeCode.Struct;
+            fieldHeader.ID = 1;
+            protocol.WriteFieldBegin( fieldHeader );
             this.GetError().Write( protocol );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -1009,125 +1003,125 @@ namespace QualeRo
         this._listOfLicenseKeysToSurrender = value;
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             switch ( fieldId )
             {
               case 1:
-                if ( field.fn() == TypeCode.String )
-                  this.SetProductName( protocol.__nc637a8cce02d27647e498dcc() );
+                if ( field.Type == TypeCode.String )
+                  this.SetProductName( protocol.ReadString() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 2:
-                if ( field.fn() == TypeCode.String )
-                  this.SetVersion( protocol.__nc637a8cce02d27647e498dcc() );
+                if ( field.Type == TypeCode.String )
+                  this.SetVersion( protocol.ReadString() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 3:
-                if ( field.fn() == TypeCode.List )
+                if ( field.Type == TypeCode.List )
                 {
                   // A new list is stored before the elements are read, so a list header with count
                   // 0 gives an empty list with the flag on. An absent id 3 leaves the list null.
                   this.SetListOfLicenseKeysToSurrender( new List<string>() );
-                  ListHeader list = protocol.__n2fc79686ec4bfafe1c4716fd();
+                  ListHeader list = protocol.ReadListBegin();
                   // The count comes from the list header. Elements are added in wire order and
                   // duplicates are kept.
-                  for ( int index = 0; index < list.hw(); ++index )
+                  for ( int index = 0; index < list.Count; ++index )
                   {
-                    string key = protocol.__nc637a8cce02d27647e498dcc();
+                    string key = protocol.ReadString();
                     this.GetListOfLicenseKeysToSurrender().Add( key );
                   }
                   // This closes the list. It runs only after every counted element has been read.
-                  protocol.__n70cf0f06e6f9fb0da062f16d();
+                  protocol.ReadListEnd();
                 }
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               default:
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
                 break;
             }
             
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334897022 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           if ( this.GetProductName() != null && this.__isset.productName )
           {
-            fieldHeader.fm( StringTable.qv( 334893273 ) );
-            fieldHeader.fm( TypeCode.String );
-            fieldHeader.fm( (short) 1 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__n2d03dd4bf377f98b6b132079( this.GetProductName() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334893273 );
+            fieldHeader.Type = TypeCode.String;
+            fieldHeader.ID = 1;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteString( this.GetProductName() );
+            protocol.WriteFieldEnd();
           }
           if ( this.GetVersion() != null && this.__isset.version )
           {
-            fieldHeader.fm( StringTable.qv( 334891838 ) );
-            fieldHeader.fm( TypeCode.String );
-            fieldHeader.fm( (short) 2 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__n2d03dd4bf377f98b6b132079( this.GetVersion() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334891838 );
+            fieldHeader.Type = TypeCode.String;
+            fieldHeader.ID = 2;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteString( this.GetVersion() );
+            protocol.WriteFieldEnd();
           }
           // An empty list that is flagged is still written, as a header with count 0 and no
           // elements.
           if ( this.GetListOfLicenseKeysToSurrender() != null && this.__isset.listOfLicenseKeysToSurrender )
           {
-            fieldHeader.fm( StringTable.qv( 334896945 ) );
-            fieldHeader.fm( TypeCode.List );
-            fieldHeader.fm( (short) 3 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
+            fieldHeader.Name = StringTable.qv( 334896945 );
+            fieldHeader.Type = TypeCode.List;
+            fieldHeader.ID = 3;
+            protocol.WriteFieldBegin( fieldHeader );
             // The header count is taken before the loop. Changing the list while it is being
             // written would make the count and the elements disagree.
-            protocol.__n2d03dd4bf377f98b6b132079( new ListHeader( TypeCode.String, this.GetListOfLicenseKeysToSurrender().Count ) );
+            protocol.WriteListBegin( new ListHeader( TypeCode.String, this.GetListOfLicenseKeysToSurrender().Count ) );
             foreach ( string key in this.GetListOfLicenseKeysToSurrender() )
-              protocol.__n2d03dd4bf377f98b6b132079( key );
+              protocol.WriteString( key );
             
             // The list is closed before the field is closed, mirroring the order used on read.
-            protocol.__n5868c153542715bf2d1d8441();
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            protocol.WriteListEnd();
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -1215,68 +1209,68 @@ namespace QualeRo
         this._error = value;
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             switch ( fieldId )
             {
               case 0:
                 // Id 0 is accepted here only with the struct type code. A bool sent under id 0 is
                 // passed to SkipHelper.
-                if ( field.fn() == TypeCode.Struct )
+                if ( field.Type == TypeCode.Struct )
                 {
                   this.SetSuccess( new ForceSignIn() );
-                  this.GetSuccess().__n5fe08e86838aedd74caa7ef0( protocol );
+                  this.GetSuccess().Read( protocol );
                 }
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 1:
-                if ( field.fn() == TypeCode.Struct )
+                if ( field.Type == TypeCode.Struct )
                 {
                   this.SetError( new QualeRoError() );
-                  this.GetError().__n5fe08e86838aedd74caa7ef0( protocol );
+                  this.GetError().Read( protocol );
                 }
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               default:
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
                 break;
             }
             
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334897081 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           // The null check sits inside the success branch. A flagged but null success therefore
@@ -1285,29 +1279,29 @@ namespace QualeRo
           {
             if ( this.GetSuccess() != null )
             {
-              fieldHeader.fm( StringTable.qv( 334892156 ) );
-              fieldHeader.fm( TypeCode.Struct );
-              fieldHeader.fm( (short) 0 );
-              protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
+              fieldHeader.Name = StringTable.qv( 334892156 );
+              fieldHeader.Type = TypeCode.Struct;
+              fieldHeader.ID = 0;
+              protocol.WriteFieldBegin( fieldHeader );
               this.GetSuccess().Write( protocol );
-              protocol.__n048a25c02e01baf0c2ca5ecf();
+              protocol.WriteFieldEnd();
             }
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.fm( StringTable.qv( 334893011 ) );
-            fieldHeader.fm( TypeCode.Struct );
-            fieldHeader.fm( (short) 1 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
+            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Type = TypeCode.Struct;
+            fieldHeader.ID = 1;
+            protocol.WriteFieldBegin( fieldHeader );
             this.GetError().Write( protocol );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -1361,47 +1355,44 @@ namespace QualeRo
       {
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            // Every incoming field is passed over. The id is read only to keep the same read order
-            // as the other records.
-            field.fo();
-            SkipHelper.jz( protocol, field.fn() );
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            SkipHelper.Skip( protocol, field.Type );
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334896836 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteStructBegin( structHeader );
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
@@ -1451,93 +1442,93 @@ namespace QualeRo
         this._error = value;
       }
 
-      public void __n5fe08e86838aedd74caa7ef0( IProtocol protocol )
+      public void Read( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
-          protocol.__nd958c21553522e2692fa1a5f();
+          protocol.ReadStructBegin();
           while ( true )
           {
-            FieldHeader field = protocol.__n34649c4298847c72d682052c();
-            byte type = (byte) field.fn();
+            FieldHeader field = protocol.ReadFieldBegin();
+            byte type = (byte) field.Type;
             if ( type == 0 )
               break;
             
-            short fieldId = field.fo();
-            
+            short fieldId = field.ID;
+
             switch ( fieldId )
             {
               case 0:
                 // The count is stored only when the type code is I32. Any other width is passed to
                 // SkipHelper, not converted.
-                if ( field.fn() == TypeCode.I32 )
-                  this.SetSuccess( protocol.__na7368713b5f61235de9e02fb() );
+                if ( field.Type == TypeCode.I32 )
+                  this.SetSuccess( protocol.ReadI32() );
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               case 1:
-                if ( field.fn() == TypeCode.Struct )
+                if ( field.Type == TypeCode.Struct )
                 {
                   this.SetError( new QualeRoError() );
-                  this.GetError().__n5fe08e86838aedd74caa7ef0( protocol );
+                  this.GetError().Read( protocol );
                 }
                 else
-                  SkipHelper.jz( protocol, field.fn() );
+                  SkipHelper.Skip( protocol, field.Type );
                 
                 break;
               default:
-                SkipHelper.jz( protocol, field.fn() );
+                SkipHelper.Skip( protocol, field.Type );
                 break;
             }
             
-            protocol.__n0e0a1d51d4e6ce0440d1b722();
+            protocol.ReadFieldEnd();
           }
           
-          protocol.__n5a222ac843060f4bdbd9f819();
+          protocol.ReadStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 
       public void Write( IProtocol protocol )
       {
-        protocol.jx();
+        protocol.IncrementRecursionDepth();
         try
         {
           StructHeader structHeader = new StructHeader( StringTable.qv( 334896889 ) );
-          protocol.__n2d03dd4bf377f98b6b132079( structHeader );
+          protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           // A count that was set is written even when it is 0. The else means an error is sent
           // only when no count is flagged.
           if ( this.__isset.success )
           {
-            fieldHeader.fm( StringTable.qv( 334892156 ) );
-            fieldHeader.fm( TypeCode.I32 );
-            fieldHeader.fm( (short) 0 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
-            protocol.__nff338a2545d80675dc0f0308( this.GetSuccess() );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Type = TypeCode.I32;
+            fieldHeader.ID = 0;
+            protocol.WriteFieldBegin( fieldHeader );
+            protocol.WriteI32( this.GetSuccess() );
+            protocol.WriteFieldEnd();
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.fm( StringTable.qv( 334893011 ) );
-            fieldHeader.fm( TypeCode.Struct );
-            fieldHeader.fm( (short) 1 );
-            protocol.__n2d03dd4bf377f98b6b132079( fieldHeader );
+            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Type = TypeCode.Struct;
+            fieldHeader.ID = 1;
+            protocol.WriteFieldBegin( fieldHeader );
             this.GetError().Write( protocol );
-            protocol.__n048a25c02e01baf0c2ca5ecf();
+            protocol.WriteFieldEnd();
           }
-          protocol.__n5da664427ae35d4614e7f81c();
-          protocol.__ne75bafe81b99a9931a623258();
+          protocol.WriteFieldStop();
+          protocol.WriteStructEnd();
         }
         finally
         {
-          protocol.jy();
+          protocol.DecrementRecursionDepth();
         }
       }
 

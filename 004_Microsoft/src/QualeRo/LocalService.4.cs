@@ -62,7 +62,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 0:
                 if (field.Type == TypeCode.Struct) {
                   // The new Rights is stored before it is filled in. If its Read throws, success
@@ -112,7 +112,7 @@ namespace QualeRo
             if (this.Success() != null) {
               field.Name = "success";
               field.Type = TypeCode.Struct;
-              field.Id(0);
+              field.ID = 0;
               oprot.WriteFieldBegin(field);
               this.Success().Write(oprot);
               oprot.WriteFieldEnd();
@@ -121,7 +121,7 @@ namespace QualeRo
             if (this.Error() != null) {
               field.Name = "error";
               field.Type = TypeCode.Struct;
-              field.Id(1);
+              field.ID = 1;
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
               oprot.WriteFieldEnd();
@@ -171,7 +171,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 1:
                 if (field.Type == TypeCode.String) {
                   this.ProductName(iprot.ReadString());
@@ -203,7 +203,7 @@ namespace QualeRo
           if (this.ProductName() != null && __isset.productName) {
             field.Name = "productName";
             field.Type = TypeCode.String;
-            field.Id(1);
+            field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteString(ProductName());
             oprot.WriteFieldEnd();
@@ -280,7 +280,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 0:
                 if (field.Type == TypeCode.I32) {
                   this.Success(iprot.ReadI32());
@@ -320,7 +320,7 @@ namespace QualeRo
           if (this.__isset.success) {
             field.Name = "success";
             field.Type = TypeCode.I32;
-            field.Id(0);
+            field.ID = 0;
             oprot.WriteFieldBegin(field);
             oprot.WriteI32(Success());
             oprot.WriteFieldEnd();
@@ -328,7 +328,7 @@ namespace QualeRo
             if (this.Error() != null) {
               field.Name = "error";
               field.Type = TypeCode.Struct;
-              field.Id(1);
+              field.ID = 1;
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
               oprot.WriteFieldEnd();
@@ -414,7 +414,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 1:
                 if (field.Type == TypeCode.String) {
                   this.ServiceName(iprot.ReadString());
@@ -431,14 +431,14 @@ namespace QualeRo
                     MapHeader _map4 = iprot.ReadMapBegin();
                     // Loops over the count given in the header. A count of 0 yields an empty
                     // dictionary that is still flagged as set.
-                    for (int _i5 = 0; _i5 < _map4.GetCount(); ++_i5) {
+                    for (int _i5 = 0; _i5 < _map4.Count; ++_i5) {
                       string _key6;
                       List<string> _val7;
                       _key6 = iprot.ReadString();
                       {
                         _val7 = new List<string>();
                         ListHeader _list8 = iprot.ReadListBegin();
-                        for (int _i9 = 0; _i9 < _list8.GetCount(); ++_i9) {
+                        for (int _i9 = 0; _i9 < _list8.Count; ++_i9) {
                           string _elem10;
                           _elem10 = iprot.ReadString();
                           _val7.Add(_elem10);
@@ -480,7 +480,7 @@ namespace QualeRo
           if (this.ServiceName() != null && __isset.serviceName) {
             field.Name = "serviceName";
             field.Type = TypeCode.String;
-            field.Id(1);
+            field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteString(ServiceName());
             oprot.WriteFieldEnd();
@@ -488,7 +488,7 @@ namespace QualeRo
           if (this.Parameters() != null && __isset.parameters) {
             field.Name = "parameters";
             field.Type = TypeCode.Map;
-            field.Id(2);
+            field.ID = 2;
             oprot.WriteFieldBegin(field);
             {
               // The map header declares the entry count up front, so the dictionary must not
@@ -585,7 +585,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 0:
                 if (field.Type == TypeCode.String) {
                   this.Success(iprot.ReadString());
@@ -626,7 +626,7 @@ namespace QualeRo
             if (this.Success() != null) {
               field.Name = "success";
               field.Type = TypeCode.String;
-              field.Id(0);
+              field.ID = 0;
               oprot.WriteFieldBegin(field);
               oprot.WriteString(Success());
               oprot.WriteFieldEnd();
@@ -635,7 +635,7 @@ namespace QualeRo
             if (this.Error() != null) {
               field.Name = "error";
               field.Type = TypeCode.Struct;
-              field.Id(1);
+              field.ID = 1;
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
               oprot.WriteFieldEnd();
@@ -709,7 +709,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 1:
                 if (field.Type == TypeCode.String) {
                   this.Rights(iprot.ReadString());
@@ -741,7 +741,7 @@ namespace QualeRo
           if (this.Rights() != null && __isset.rights) {
             field.Name = "rights";
             field.Type = TypeCode.String;
-            field.Id(1);
+            field.ID = 1;
             oprot.WriteFieldBegin(field);
             oprot.WriteString(Rights());
             oprot.WriteFieldEnd();
@@ -811,7 +811,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 0:
                 if (field.Type == TypeCode.String) {
                   this.Success(iprot.ReadString());
@@ -852,7 +852,7 @@ namespace QualeRo
             if (this.Success() != null) {
               field.Name = "success";
               field.Type = TypeCode.String;
-              field.Id(0);
+              field.ID = 0;
               oprot.WriteFieldBegin(field);
               oprot.WriteString(Success());
               oprot.WriteFieldEnd();
@@ -861,7 +861,7 @@ namespace QualeRo
             if (this.Error() != null) {
               field.Name = "error";
               field.Type = TypeCode.Struct;
-              field.Id(1);
+              field.ID = 1;
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
               oprot.WriteFieldEnd();
@@ -920,7 +920,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               default:
                 SkipHelper.Skip(iprot, field.Type);
                 break;
@@ -998,7 +998,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 0:
                 if (field.Type == TypeCode.String) {
                   this.Success(iprot.ReadString());
@@ -1038,7 +1038,7 @@ namespace QualeRo
             if (this.Success() != null) {
               field.Name = "success";
               field.Type = TypeCode.String;
-              field.Id(0);
+              field.ID = 0;
               oprot.WriteFieldBegin(field);
               oprot.WriteString(Success());
               oprot.WriteFieldEnd();
@@ -1047,7 +1047,7 @@ namespace QualeRo
             if (this.Error() != null) {
               field.Name = "error";
               field.Type = TypeCode.Struct;
-              field.Id(1);
+              field.ID = 1;
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
               oprot.WriteFieldEnd();
@@ -1103,7 +1103,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               default:
                 SkipHelper.Skip(iprot, field.Type);
                 break;
@@ -1178,7 +1178,7 @@ namespace QualeRo
             if (field.Type == TypeCode.Stop) {
               break;
             }
-            switch (field.Id()) {
+            switch (field.ID) {
               case 0:
                 if (field.Type == TypeCode.Struct) {
                   // As with Rights, the new MXDepositInfo is stored before it is read, so a failed
@@ -1221,7 +1221,7 @@ namespace QualeRo
             if (this.Success() != null) {
               field.Name = "success";
               field.Type = TypeCode.Struct;
-              field.Id(0);
+              field.ID = 0;
               oprot.WriteFieldBegin(field);
               this.Success().Write(oprot);
               oprot.WriteFieldEnd();
@@ -1230,7 +1230,7 @@ namespace QualeRo
             if (this.Error() != null) {
               field.Name = "error";
               field.Type = TypeCode.Struct;
-              field.Id(1);
+              field.ID = 1;
               oprot.WriteFieldBegin(field);
               this.Error().Write(oprot);
               oprot.WriteFieldEnd();

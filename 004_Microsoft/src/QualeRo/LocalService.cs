@@ -222,25 +222,25 @@ namespace QualeRo
                         FieldHeader field = iprot.ReadFieldBegin();
                         // Stop ends the struct. It is checked before the switch, so no
                         // ReadFieldEnd is issued for the stop marker.
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        switch (field.GetId())
+                        switch (field.ID)
                         {
                             case 1:
                                 // The type check is needed because a field with the right id but
                                 // another wire type must not be read as a string. Reading it as a
                                 // string would misalign every later field.
-                                if (field.GetFieldType() == TypeCode.String)
+                                if (field.Type == TypeCode.String)
                                 {
                                     SetServiceName(iprot.ReadString());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             case 2:
-                                if (field.GetFieldType() == TypeCode.Map)
+                                if (field.Type == TypeCode.Map)
                                 {
                                     // A new dictionary replaces any earlier one, so reading into
                                     // the same record twice does not merge the two maps.
@@ -249,14 +249,14 @@ namespace QualeRo
                                     // Runs exactly as many times as the map header's count. A
                                     // count of zero still leaves the field set, holding an empty
                                     // dictionary.
-                                    for (int i = 0; i < map.GetCount(); i++)
+                                    for (int i = 0; i < map.Count; i++)
                                     {
                                         string key = iprot.ReadString();
                                         System.Collections.Generic.List<string> values = new System.Collections.Generic.List<string>();
                                         // Each value is itself a framed list. Its own header gives
                                         // the number of strings to read before ReadListEnd.
                                         ListHeader list = iprot.ReadListBegin();
-                                        for (int j = 0; j < list.GetCount(); j++)
+                                        for (int j = 0; j < list.Count; j++)
                                         {
                                             string element = iprot.ReadString();
                                             values.Add(element);
@@ -270,10 +270,10 @@ namespace QualeRo
                                     iprot.ReadMapEnd();
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             default:
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                         }
                         // Called after every field, whether it was handled or skipped, so the
@@ -309,18 +309,18 @@ namespace QualeRo
                     // rather than handed to WriteString.
                     if (GetServiceName() != null && __isset.serviceName)
                     {
-                        field.SetName(StringTable.Get(334892517));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334892517);
+                        field.Type = TypeCode.String;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetServiceName());
                         oprot.WriteFieldEnd();
                     }
                     if (GetParameters() != null && __isset.parameters)
                     {
-                        field.SetName(StringTable.Get(334892531));
-                        field.SetFieldType(TypeCode.Map);
-                        field.SetId((short)2);
+                        field.Name = StringTable.Get(334892531);
+                        field.Type = TypeCode.Map;
+                        field.ID = 2;
                         oprot.WriteFieldBegin(field);
                         // The map header declares String keys and List values, with the number of
                         // entries. Each list stored in the map must be non-null, because its Count
@@ -461,22 +461,22 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        switch (field.GetId())
+                        switch (field.ID)
                         {
                             case 0:
-                                if (field.GetFieldType() == TypeCode.I32)
+                                if (field.Type == TypeCode.I32)
                                 {
                                     SetSuccess(iprot.ReadI32());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             case 1:
-                                if (field.GetFieldType() == TypeCode.Struct)
+                                if (field.Type == TypeCode.Struct)
                                 {
                                     // The error object is created and stored first, then filled by
                                     // QualeRoError.Read. That read consumes the nested struct
@@ -485,10 +485,10 @@ namespace QualeRo
                                     GetError().Read(iprot);
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             default:
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                         }
                         iprot.ReadFieldEnd();
@@ -516,18 +516,18 @@ namespace QualeRo
                     // never set.
                     if (__isset.success)
                     {
-                        field.SetName(StringTable.Get(334892156));
-                        field.SetFieldType(TypeCode.I32);
-                        field.SetId((short)0);
+                        field.Name = StringTable.Get(334892156);
+                        field.Type = TypeCode.I32;
+                        field.ID = 0;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteI32(GetSuccess());
                         oprot.WriteFieldEnd();
                     }
                     else if (__isset.error && GetError() != null)
                     {
-                        field.SetName(StringTable.Get(334893011));
-                        field.SetFieldType(TypeCode.Struct);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334893011);
+                        field.Type = TypeCode.Struct;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         GetError().Write(oprot);
                         oprot.WriteFieldEnd();
@@ -620,25 +620,25 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        short fieldId = field.GetId();
+                        short fieldId = field.ID;
                         if (fieldId == 1)
                         {
-                            if (field.GetFieldType() == TypeCode.String)
+                            if (field.Type == TypeCode.String)
                             {
                                 SetUrl(iprot.ReadString());
                             }
                             else
                             {
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                             }
                         }
                         else
                         {
-                            SkipHelper.Skip(iprot, field.GetFieldType());
+                            SkipHelper.Skip(iprot, field.Type);
                         }
                         iprot.ReadFieldEnd();
                     }
@@ -664,9 +664,9 @@ namespace QualeRo
                     field = default(FieldHeader);
                     if (GetUrl() != null && __isset.url)
                     {
-                        field.SetName(StringTable.Get(334892280));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334892280);
+                        field.Type = TypeCode.String;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetUrl());
                         oprot.WriteFieldEnd();
@@ -747,26 +747,26 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        short fieldId = field.GetId();
+                        short fieldId = field.ID;
                         if (fieldId == 1)
                         {
-                            if (field.GetFieldType() == TypeCode.Struct)
+                            if (field.Type == TypeCode.Struct)
                             {
                                 SetError(new QualeRoError());
                                 GetError().Read(iprot);
                             }
                             else
                             {
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                             }
                         }
                         else
                         {
-                            SkipHelper.Skip(iprot, field.GetFieldType());
+                            SkipHelper.Skip(iprot, field.Type);
                         }
                         iprot.ReadFieldEnd();
                     }
@@ -793,9 +793,9 @@ namespace QualeRo
                     field = default(FieldHeader);
                     if (__isset.error && GetError() != null)
                     {
-                        field.SetName(StringTable.Get(334893011));
-                        field.SetFieldType(TypeCode.Struct);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334893011);
+                        field.Type = TypeCode.Struct;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         GetError().Write(oprot);
                         oprot.WriteFieldEnd();
@@ -907,38 +907,38 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        switch (field.GetId())
+                        switch (field.ID)
                         {
                             case 1:
-                                if (field.GetFieldType() == TypeCode.String)
+                                if (field.Type == TypeCode.String)
                                 {
                                     SetInstallCode(iprot.ReadString());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             case 2:
-                                if (field.GetFieldType() == TypeCode.String)
+                                if (field.Type == TypeCode.String)
                                 {
                                     SetVersion(iprot.ReadString());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             case 3:
-                                if (field.GetFieldType() == TypeCode.Bool)
+                                if (field.Type == TypeCode.Bool)
                                 {
                                     SetSilent(iprot.ReadBool());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             default:
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                         }
                         iprot.ReadFieldEnd();
@@ -962,18 +962,18 @@ namespace QualeRo
                     field = default(FieldHeader);
                     if (GetInstallCode() != null && __isset.installCode)
                     {
-                        field.SetName(StringTable.Get(334891808));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334891808);
+                        field.Type = TypeCode.String;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetInstallCode());
                         oprot.WriteFieldEnd();
                     }
                     if (GetVersion() != null && __isset.version)
                     {
-                        field.SetName(StringTable.Get(334891838));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)2);
+                        field.Name = StringTable.Get(334891838);
+                        field.Type = TypeCode.String;
+                        field.ID = 2;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetVersion());
                         oprot.WriteFieldEnd();
@@ -983,9 +983,9 @@ namespace QualeRo
                     // leaves field 3 out entirely.
                     if (__isset.silent)
                     {
-                        field.SetName(StringTable.Get(334891968));
-                        field.SetFieldType(TypeCode.Bool);
-                        field.SetId((short)3);
+                        field.Name = StringTable.Get(334891968);
+                        field.Type = TypeCode.Bool;
+                        field.ID = 3;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteBool(GetSilent());
                         oprot.WriteFieldEnd();
@@ -1075,14 +1075,11 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        // The id is fetched and then discarded. Every field is skipped regardless
-                        // of its id.
-                        field.GetId();
-                        SkipHelper.Skip(iprot, field.GetFieldType());
+                        SkipHelper.Skip(iprot, field.Type);
                         iprot.ReadFieldEnd();
                     }
                     iprot.ReadStructEnd();
@@ -1189,38 +1186,38 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        switch (field.GetId())
+                        switch (field.ID)
                         {
                             case 1:
-                                if (field.GetFieldType() == TypeCode.String)
+                                if (field.Type == TypeCode.String)
                                 {
                                     SetProductCode(iprot.ReadString());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             case 2:
-                                if (field.GetFieldType() == TypeCode.String)
+                                if (field.Type == TypeCode.String)
                                 {
                                     SetComputerId(iprot.ReadString());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             case 3:
-                                if (field.GetFieldType() == TypeCode.String)
+                                if (field.Type == TypeCode.String)
                                 {
                                     SetSessionId(iprot.ReadString());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             default:
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                         }
                         iprot.ReadFieldEnd();
@@ -1248,27 +1245,27 @@ namespace QualeRo
                     field = default(FieldHeader);
                     if (GetProductCode() != null && __isset.productCode)
                     {
-                        field.SetName(StringTable.Get(334891522));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334891522);
+                        field.Type = TypeCode.String;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetProductCode());
                         oprot.WriteFieldEnd();
                     }
                     if (GetComputerId() != null && __isset.computerId)
                     {
-                        field.SetName(StringTable.Get(334891536));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)2);
+                        field.Name = StringTable.Get(334891536);
+                        field.Type = TypeCode.String;
+                        field.ID = 2;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetComputerId());
                         oprot.WriteFieldEnd();
                     }
                     if (GetSessionId() != null && __isset.sessionId)
                     {
-                        field.SetName(StringTable.Get(334891553));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)3);
+                        field.Name = StringTable.Get(334891553);
+                        field.Type = TypeCode.String;
+                        field.ID = 3;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetSessionId());
                         oprot.WriteFieldEnd();
@@ -1391,31 +1388,31 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        switch (field.GetId())
+                        switch (field.ID)
                         {
                             case 0:
-                                if (field.GetFieldType() == TypeCode.Bool)
+                                if (field.Type == TypeCode.Bool)
                                 {
                                     SetSuccess(iprot.ReadBool());
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             case 1:
-                                if (field.GetFieldType() == TypeCode.Struct)
+                                if (field.Type == TypeCode.Struct)
                                 {
                                     SetError(new QualeRoError());
                                     GetError().Read(iprot);
                                     break;
                                 }
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                             default:
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                                 break;
                         }
                         iprot.ReadFieldEnd();
@@ -1441,18 +1438,18 @@ namespace QualeRo
                     // a set error from being written, because the test is the flag, not the value.
                     if (__isset.success)
                     {
-                        field.SetName(StringTable.Get(334892156));
-                        field.SetFieldType(TypeCode.Bool);
-                        field.SetId((short)0);
+                        field.Name = StringTable.Get(334892156);
+                        field.Type = TypeCode.Bool;
+                        field.ID = 0;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteBool(GetSuccess());
                         oprot.WriteFieldEnd();
                     }
                     else if (__isset.error && GetError() != null)
                     {
-                        field.SetName(StringTable.Get(334893011));
-                        field.SetFieldType(TypeCode.Struct);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334893011);
+                        field.Type = TypeCode.Struct;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         GetError().Write(oprot);
                         oprot.WriteFieldEnd();
@@ -1545,25 +1542,25 @@ namespace QualeRo
                     while (true)
                     {
                         FieldHeader field = iprot.ReadFieldBegin();
-                        if (field.GetFieldType() == TypeCode.Stop)
+                        if (field.Type == TypeCode.Stop)
                         {
                             break;
                         }
-                        short fieldId = field.GetId();
+                        short fieldId = field.ID;
                         if (fieldId == 1)
                         {
-                            if (field.GetFieldType() == TypeCode.String)
+                            if (field.Type == TypeCode.String)
                             {
                                 SetApplicationName(iprot.ReadString());
                             }
                             else
                             {
-                                SkipHelper.Skip(iprot, field.GetFieldType());
+                                SkipHelper.Skip(iprot, field.Type);
                             }
                         }
                         else
                         {
-                            SkipHelper.Skip(iprot, field.GetFieldType());
+                            SkipHelper.Skip(iprot, field.Type);
                         }
                         iprot.ReadFieldEnd();
                     }
@@ -1590,9 +1587,9 @@ namespace QualeRo
                     field = default(FieldHeader);
                     if (GetApplicationName() != null && __isset.applicationName)
                     {
-                        field.SetName(StringTable.Get(334891369));
-                        field.SetFieldType(TypeCode.String);
-                        field.SetId((short)1);
+                        field.Name = StringTable.Get(334891369);
+                        field.Type = TypeCode.String;
+                        field.ID = 1;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetApplicationName());
                         oprot.WriteFieldEnd();

@@ -68,145 +68,145 @@ namespace QualeRo
 			__isset.databaseID = true;
 			_databaseID = value;
 		}
-		public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
-			protocol.jx();
+		public void Read(IProtocol protocol) {
+			protocol.IncrementRecursionDepth();
 			try
 			{
-				protocol.__nd958c21553522e2692fa1a5f();
+				protocol.ReadStructBegin();
 				while (true)
 				{
-					FieldHeader field = protocol.__n34649c4298847c72d682052c();
-					if (field.fn() == TypeCode.Stop) {
+					FieldHeader field = protocol.ReadFieldBegin();
+					if (field.Type == TypeCode.Stop) {
 						break;
 					}
-					switch (field.fo())
+					switch (field.ID)
 					{
 					case 1:
-						if (field.fn() == TypeCode.Bool)
+						if (field.Type == TypeCode.Bool)
 						{
 							// A Bool under id 1 is read into the right flag. Any other type under
 							// that id is skipped, leaving the flag unset.
-							SetHasMXDepositRight(protocol.__n5a9bcbebe4fe59b52a6219b4());
+							SetHasMXDepositRight(protocol.ReadBool());
 						} else {
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 						}
 						break;
 					case 2:
-						if (field.fn() == TypeCode.String)
+						if (field.Type == TypeCode.String)
 						{
-							SetBaseUrl(protocol.__nc637a8cce02d27647e498dcc());
+							SetBaseUrl(protocol.ReadString());
 						} else {
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 						}
 						break;
 					case 3:
-						if (field.fn() == TypeCode.String)
+						if (field.Type == TypeCode.String)
 						{
-							SetApiVersionPrefix(protocol.__nc637a8cce02d27647e498dcc());
+							SetApiVersionPrefix(protocol.ReadString());
 						} else {
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 						}
 						break;
 					case 4:
-						if (field.fn() == TypeCode.String)
+						if (field.Type == TypeCode.String)
 						{
-							SetApiKey(protocol.__nc637a8cce02d27647e498dcc());
+							SetApiKey(protocol.ReadString());
 						} else {
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 						}
 						break;
 					case 5:
-						if (field.fn() == TypeCode.String)
+						if (field.Type == TypeCode.String)
 						{
-							SetUserKey(protocol.__nc637a8cce02d27647e498dcc());
+							SetUserKey(protocol.ReadString());
 						} else {
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 						}
 						break;
 					case 6:
-						if (field.fn() == TypeCode.String)
+						if (field.Type == TypeCode.String)
 						{
-							SetDatabaseID(protocol.__nc637a8cce02d27647e498dcc());
+							SetDatabaseID(protocol.ReadString());
 						} else {
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 						}
 						break;
 					default:
-						SkipHelper.jz(protocol, field.fn());
+						SkipHelper.Skip(protocol, field.Type);
 						break;
 					}
-					protocol.__n0e0a1d51d4e6ce0440d1b722();
+					protocol.ReadFieldEnd();
 				}
-				protocol.__n5a222ac843060f4bdbd9f819();
+				protocol.ReadStructEnd();
 			}
 			finally
 			{
-				protocol.jy();
+				protocol.DecrementRecursionDepth();
 			}
 		}
 		public void Write(IProtocol protocol) {
-			protocol.jx();
+			protocol.IncrementRecursionDepth();
 			try
 			{
 				StructHeader structHeader = new StructHeader(StringTable.qv(334897241));
-				protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+				protocol.WriteStructBegin(structHeader);
 				FieldHeader field = default(FieldHeader);
 				// The bool is written whenever it was set, including when it is false. Readers can
 				// tell an explicit false from an absent field only through this.
 				if (__isset.hasMXDepositRight) {
-					field.fm(StringTable.qv(334897269));
-					field.fm(TypeCode.Bool);
-					field.fm((short)1);
-					protocol.__n2d03dd4bf377f98b6b132079(field);
-					protocol.__nff338a2545d80675dc0f0308(GetHasMXDepositRight());
-					protocol.__n048a25c02e01baf0c2ca5ecf();
+					field.Name = StringTable.qv(334897269);
+					field.Type = TypeCode.Bool;
+					field.ID = 1;
+					protocol.WriteFieldBegin(field);
+					protocol.WriteBool(GetHasMXDepositRight());
+					protocol.WriteFieldEnd();
 				}
 				if ((null != GetBaseUrl()) && (__isset.baseUrl)) {
-					field.fm(StringTable.qv(334897165));
-					field.fm(TypeCode.String);
-					field.fm((short)2);
-					protocol.__n2d03dd4bf377f98b6b132079(field);
-					protocol.__n2d03dd4bf377f98b6b132079(GetBaseUrl());
-					protocol.__n048a25c02e01baf0c2ca5ecf();
+					field.Name = StringTable.qv(334897165);
+					field.Type = TypeCode.String;
+					field.ID = 2;
+					protocol.WriteFieldBegin(field);
+					protocol.WriteString(GetBaseUrl());
+					protocol.WriteFieldEnd();
 				}
 				if ((null != GetApiVersionPrefix()) && (__isset.apiVersionPrefix)) {
-					field.fm(StringTable.qv(334897183));
-					field.fm(TypeCode.String);
-					field.fm((short)3);
-					protocol.__n2d03dd4bf377f98b6b132079(field);
-					protocol.__n2d03dd4bf377f98b6b132079(GetApiVersionPrefix());
-					protocol.__n048a25c02e01baf0c2ca5ecf();
+					field.Name = StringTable.qv(334897183);
+					field.Type = TypeCode.String;
+					field.ID = 3;
+					protocol.WriteFieldBegin(field);
+					protocol.WriteString(GetApiVersionPrefix());
+					protocol.WriteFieldEnd();
 				}
 				if ((null != GetApiKey()) && (__isset.apiKey)) {
-					field.fm(StringTable.qv(334897206));
-					field.fm(TypeCode.String);
-					field.fm((short)4);
-					protocol.__n2d03dd4bf377f98b6b132079(field);
-					protocol.__n2d03dd4bf377f98b6b132079(GetApiKey());
-					protocol.__n048a25c02e01baf0c2ca5ecf();
+					field.Name = StringTable.qv(334897206);
+					field.Type = TypeCode.String;
+					field.ID = 4;
+					protocol.WriteFieldBegin(field);
+					protocol.WriteString(GetApiKey());
+					protocol.WriteFieldEnd();
 				}
 				if ((null != GetUserKey()) && (__isset.userKey)) {
-					field.fm(StringTable.qv(334897211));
-					field.fm(TypeCode.String);
-					field.fm((short)5);
-					protocol.__n2d03dd4bf377f98b6b132079(field);
-					protocol.__n2d03dd4bf377f98b6b132079(GetUserKey());
-					protocol.__n048a25c02e01baf0c2ca5ecf();
+					field.Name = StringTable.qv(334897211);
+					field.Type = TypeCode.String;
+					field.ID = 5;
+					protocol.WriteFieldBegin(field);
+					protocol.WriteString(GetUserKey());
+					protocol.WriteFieldEnd();
 				}
 				if ((null != GetDatabaseID()) && (__isset.databaseID)) {
-					field.fm(StringTable.qv(334897357));
-					field.fm(TypeCode.String);
-					field.fm((short)6);
-					protocol.__n2d03dd4bf377f98b6b132079(field);
-					protocol.__n2d03dd4bf377f98b6b132079(GetDatabaseID());
-					protocol.__n048a25c02e01baf0c2ca5ecf();
+					field.Name = StringTable.qv(334897357);
+					field.Type = TypeCode.String;
+					field.ID = 6;
+					protocol.WriteFieldBegin(field);
+					protocol.WriteString(GetDatabaseID());
+					protocol.WriteFieldEnd();
 				}
-				protocol.__n5da664427ae35d4614e7f81c();
-				protocol.__ne75bafe81b99a9931a623258();
+				protocol.WriteFieldStop();
+				protocol.WriteStructEnd();
 			}
 			finally
 			{
-				protocol.jy();
+				protocol.DecrementRecursionDepth();
 			}
 		}
 		/// <summary>
@@ -299,21 +299,21 @@ namespace QualeRo
 			__isset.listOfRightsAndDaysLeft = true;
 			_listOfRightsAndDaysLeft = value;
 		}
-		public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
-			protocol.jx();
+		public void Read(IProtocol protocol) {
+			protocol.IncrementRecursionDepth();
 			try
 			{
-				protocol.__nd958c21553522e2692fa1a5f();
+				protocol.ReadStructBegin();
 				while (true)
 				{
-					FieldHeader field = protocol.__n34649c4298847c72d682052c();
-					if (field.fn() == TypeCode.Stop) {
+					FieldHeader field = protocol.ReadFieldBegin();
+					if (field.Type == TypeCode.Stop) {
 						break;
 					}
-					switch (field.fo())
+					switch (field.ID)
 					{
 					case 1:
-						if (field.fn() == TypeCode.Map)
+						if (field.Type == TypeCode.Map)
 						{
 							{
 								// A new dictionary replaces any earlier one. Within one map, a
@@ -321,62 +321,62 @@ namespace QualeRo
 								// followed by ("a", 1.5) leaves "a" at 1.5 with a single entry. A
 								// map with zero entries yields an empty dictionary, not null.
 								SetListOfRightsAndDaysLeft(new Dictionary<string, double>());
-								MapHeader map = protocol.__n3c23432287a566ecf9d4ac28();
-								for (int i = 0; i < map.ho(); ++i)
+								MapHeader map = protocol.ReadMapBegin();
+								for (int i = 0; i < map.Count; ++i)
 								{
-									string right = protocol.__nc637a8cce02d27647e498dcc();
-									double daysLeft = protocol.__n7df967e1cb5f978ed6d7b975();
+									string right = protocol.ReadString();
+									double daysLeft = protocol.ReadDouble();
 									GetListOfRightsAndDaysLeft()[right] = daysLeft;
 								}
-								protocol.__n83565e4dec8644802165da6a();
+								protocol.ReadMapEnd();
 							} } else {
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 						}
 						break;
 					default:
-						SkipHelper.jz(protocol, field.fn());
+						SkipHelper.Skip(protocol, field.Type);
 						break;
 					}
-					protocol.__n0e0a1d51d4e6ce0440d1b722();
+					protocol.ReadFieldEnd();
 				}
-				protocol.__n5a222ac843060f4bdbd9f819();
+				protocol.ReadStructEnd();
 			}
 			finally
 			{
-				protocol.jy();
+				protocol.DecrementRecursionDepth();
 			}
 		}
 		public void Write(IProtocol protocol) {
-			protocol.jx();
+			protocol.IncrementRecursionDepth();
 			try
 			{
 				StructHeader structHeader = new StructHeader(StringTable.qv(334901088));
-				protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+				protocol.WriteStructBegin(structHeader);
 				FieldHeader field = default(FieldHeader);
 				if (GetListOfRightsAndDaysLeft() != null && __isset.listOfRightsAndDaysLeft) {
-					field.fm(StringTable.qv(334901109));
-					field.fm(TypeCode.Map);
-					field.fm((short)1);
-					protocol.__n2d03dd4bf377f98b6b132079(field);
+					field.Name = StringTable.qv(334901109);
+					field.Type = TypeCode.Map;
+					field.ID = 1;
+					protocol.WriteFieldBegin(field);
 					// The header declares string keys and double values with the current Count.
 					// Keys are then written in the dictionary's enumeration order, so that order
 					// on the wire is not guaranteed. The dictionary must not change during the
 					// loop, or enumerating Keys throws.
-					protocol.__n2d03dd4bf377f98b6b132079(new MapHeader(TypeCode.String, TypeCode.Double, GetListOfRightsAndDaysLeft().Count));
+					protocol.WriteMapBegin(new MapHeader(TypeCode.String, TypeCode.Double, GetListOfRightsAndDaysLeft().Count));
 					foreach (string right in GetListOfRightsAndDaysLeft().Keys)
 					{
-						protocol.__n2d03dd4bf377f98b6b132079(right);
-						protocol.__n2d03dd4bf377f98b6b132079(GetListOfRightsAndDaysLeft()[right]);
+						protocol.WriteString(right);
+						protocol.WriteDouble(GetListOfRightsAndDaysLeft()[right]);
 					}
-					protocol.__n00d225f3f564c7bcd0292935();
-					protocol.__n048a25c02e01baf0c2ca5ecf();
+					protocol.WriteMapEnd();
+					protocol.WriteFieldEnd();
 				}
-				protocol.__n5da664427ae35d4614e7f81c();
-				protocol.__ne75bafe81b99a9931a623258();
+				protocol.WriteFieldStop();
+				protocol.WriteStructEnd();
 			}
 			finally
 			{
-				protocol.jy();
+				protocol.DecrementRecursionDepth();
 			}
 		}
 		public override string ToString()

@@ -63,116 +63,116 @@ namespace QualeRo
 			/// </summary>
 			public void Write(IProtocol protocol)
 			{
-				protocol.jx();
+				protocol.IncrementRecursionDepth();
 				try
 				{
 					StructHeader structHeader = new StructHeader(StringTable.qv(334898147));
-					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					protocol.WriteStructBegin(structHeader);
 					// One header value is reused for every field. Each block fully resets its
 					// name, type and id before writing it, so no state leaks from the previous
 					// field.
 					FieldHeader field = default(FieldHeader);
 					if (GetServiceType() != null && __isset.type) {
-						field.fm(StringTable.qv(334898579));
-						field.fm(TypeCode.String);
-						field.fm((short)1);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetServiceType());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334898579);
+						field.Type = TypeCode.String;
+						field.ID = 1;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteString(GetServiceType());
+						protocol.WriteFieldEnd();
 					}
 					if (GetUrl() != null && __isset.url) {
-						field.fm(StringTable.qv(334892280));
-						field.fm(TypeCode.String);
-						field.fm((short)2);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetUrl());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334892280);
+						field.Type = TypeCode.String;
+						field.ID = 2;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteString(GetUrl());
+						protocol.WriteFieldEnd();
 					}
 					if (GetLayerId() != null && __isset.layerId) {
-						field.fm(StringTable.qv(334898052));
-						field.fm(TypeCode.String);
-						field.fm((short)3);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetLayerId());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334898052);
+						field.Type = TypeCode.String;
+						field.ID = 3;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteString(GetLayerId());
+						protocol.WriteFieldEnd();
 					}
 					// Doubles and ints have no null state. Only the isset flag decides whether
 					// they go out, so a coordinate that was explicitly set to 0.0 is still
 					// written.
 					if (__isset.minx) {
-						field.fm(StringTable.qv(334898070));
-						field.fm(TypeCode.Double);
-						field.fm((short)4);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetMinX());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334898070);
+						field.Type = TypeCode.Double;
+						field.ID = 4;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteDouble(GetMinX());
+						protocol.WriteFieldEnd();
 					}
 					if (__isset.miny) {
-						field.fm(StringTable.qv(334898077));
-						field.fm(TypeCode.Double);
-						field.fm((short)5);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetMinY());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334898077);
+						field.Type = TypeCode.Double;
+						field.ID = 5;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteDouble(GetMinY());
+						protocol.WriteFieldEnd();
 					}
 					if (__isset.maxx) {
-						field.fm(StringTable.qv(334898080));
-						field.fm(TypeCode.Double);
-						field.fm((short)6);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetMaxX());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334898080);
+						field.Type = TypeCode.Double;
+						field.ID = 6;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteDouble(GetMaxX());
+						protocol.WriteFieldEnd();
 					}
 					if (__isset.maxy) {
-						field.fm(StringTable.qv(334898103));
-						field.fm(TypeCode.Double);
-						field.fm((short)7);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetMaxY());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334898103);
+						field.Type = TypeCode.Double;
+						field.ID = 7;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteDouble(GetMaxY());
+						protocol.WriteFieldEnd();
 					}
 					if (GetCoordSystem() != null && __isset.coordSystem) {
-						field.fm(StringTable.qv(334898106));
-						field.fm(TypeCode.String);
-						field.fm((short)8);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetCoordSystem());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334898106);
+						field.Type = TypeCode.String;
+						field.ID = 8;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteString(GetCoordSystem());
+						protocol.WriteFieldEnd();
 					}
 					if (GetImageType() != null && __isset.imageType) {
-						field.fm(StringTable.qv(334897736));
-						field.fm(TypeCode.String);
-						field.fm((short)9);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__n2d03dd4bf377f98b6b132079(GetImageType());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334897736);
+						field.Type = TypeCode.String;
+						field.ID = 9;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteString(GetImageType());
+						protocol.WriteFieldEnd();
 					}
 					// Width and height are sent as 32-bit integers. Their values are passed
 					// through unchecked, so zero or negative sizes reach the other side as given.
 					if (__isset.width) {
-						field.fm(StringTable.qv(334897752));
-						field.fm(TypeCode.I32);
-						field.fm((short)10);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__nff338a2545d80675dc0f0308(GetWidth());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334897752);
+						field.Type = TypeCode.I32;
+						field.ID = 10;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteI32(GetWidth());
+						protocol.WriteFieldEnd();
 					}
 					if (__isset.height) {
-						field.fm(StringTable.qv(334897772));
-						field.fm(TypeCode.I32);
-						field.fm((short)11);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
-						protocol.__nff338a2545d80675dc0f0308(GetHeight());
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						field.Name = StringTable.qv(334897772);
+						field.Type = TypeCode.I32;
+						field.ID = 11;
+						protocol.WriteFieldBegin(field);
+						protocol.WriteI32(GetHeight());
+						protocol.WriteFieldEnd();
 					}
 					// The closing calls run only after the last field, in this order. Leaving one
 					// out would leave a reader looking for more fields.
-					protocol.__n5da664427ae35d4614e7f81c();
-					protocol.__ne75bafe81b99a9931a623258();
+					protocol.WriteFieldStop();
+					protocol.WriteStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			/// <summary>
@@ -312,90 +312,90 @@ namespace QualeRo
 			/// changed fields still be read. Each field is closed by the same call whether it was
 			/// read or skipped.
 			/// </summary>
-			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
-				protocol.jx();
+			public void Read(IProtocol protocol) {
+				protocol.IncrementRecursionDepth();
 				try
 				{
-					protocol.__nd958c21553522e2692fa1a5f();
+					protocol.ReadStructBegin();
 					while (true)
 					{
-						FieldHeader field = protocol.__n34649c4298847c72d682052c();
-						if (field.fn() == TypeCode.Stop) {
+						FieldHeader field = protocol.ReadFieldBegin();
+						if (field.Type == TypeCode.Stop) {
 							break;
 						}
-						switch (field.fo())
+						switch (field.ID)
 						{
 						case 0:
-							if (field.fn() == TypeCode.String)
+							if (field.Type == TypeCode.String)
 							{
 								// The image bytes arrive under the String type code. The byte
 								// payload shares the string wire type.
-								SetSuccess(protocol.__n475c8ca7348f7fa415c7a187());
+								SetSuccess(protocol.ReadBinary());
 							} else {
-								SkipHelper.jz(protocol, field.fn());
+								SkipHelper.Skip(protocol, field.Type);
 							}
 							break;
 						case 1:
-							if (field.fn() == TypeCode.Struct)
+							if (field.Type == TypeCode.Struct)
 							{
 								{
 									// The error object is registered first and then filled from
 									// the stream. If reading it throws, the result still holds a
 									// partly read error.
 									SetError(new QualeRoError());
-									GetError().__n5fe08e86838aedd74caa7ef0(protocol);
+									GetError().Read(protocol);
 								} } else {
-								SkipHelper.jz(protocol, field.fn());
+								SkipHelper.Skip(protocol, field.Type);
 							}
 							break;
 						default:
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 							break;
 						}
-						protocol.__n0e0a1d51d4e6ce0440d1b722();
+						protocol.ReadFieldEnd();
 					}
-					protocol.__n5a222ac843060f4bdbd9f819();
+					protocol.ReadStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public void Write(IProtocol protocol) {
-				protocol.jx();
+				protocol.IncrementRecursionDepth();
 				try
 				{
 					StructHeader structHeader = new StructHeader(StringTable.qv(334897818));
-					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					protocol.WriteStructBegin(structHeader);
 					FieldHeader field = default(FieldHeader);
 					// Success is checked first, and error is considered only when success was
 					// never set. If both flags are set, only the image goes out. If success is set
 					// but null, neither field is written.
 					if (__isset.success) {
 						if (GetSuccess() != null) {
-							field.fm(StringTable.qv(334892156));
-							field.fm(TypeCode.String);
-							field.fm((short)0);
-							protocol.__n2d03dd4bf377f98b6b132079(field);
-							protocol.__n2d03dd4bf377f98b6b132079(GetSuccess());
-							protocol.__n048a25c02e01baf0c2ca5ecf();
+							field.Name = StringTable.qv(334892156);
+							field.Type = TypeCode.String;
+							field.ID = 0;
+							protocol.WriteFieldBegin(field);
+							protocol.WriteBinary(GetSuccess());
+							protocol.WriteFieldEnd();
 						}
 					} else if (__isset.error) {
 						if (GetError() != null) {
-							field.fm(StringTable.qv(334893011));
-							field.fm(TypeCode.Struct);
-							field.fm((short)1);
-							protocol.__n2d03dd4bf377f98b6b132079(field);
+							field.Name = StringTable.qv(334893011);
+							field.Type = TypeCode.Struct;
+							field.ID = 1;
+							protocol.WriteFieldBegin(field);
 							GetError().Write(protocol);
-							protocol.__n048a25c02e01baf0c2ca5ecf();
+							protocol.WriteFieldEnd();
 						}
 					}
-					protocol.__n5da664427ae35d4614e7f81c();
-					protocol.__ne75bafe81b99a9931a623258();
+					protocol.WriteFieldStop();
+					protocol.WriteStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public override string ToString()
@@ -436,42 +436,39 @@ namespace QualeRo
 		internal sealed class signIn_args : RecordBase, IRecord {
 			public signIn_args() {
 			}
-			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
-				protocol.jx();
+			public void Read(IProtocol protocol) {
+				protocol.IncrementRecursionDepth();
 				try
 				{
-					protocol.__nd958c21553522e2692fa1a5f();
+					protocol.ReadStructBegin();
 					while (true)
 					{
-						FieldHeader field = protocol.__n34649c4298847c72d682052c();
-						if (field.fn() == TypeCode.Stop) {
+						FieldHeader field = protocol.ReadFieldBegin();
+						if (field.Type == TypeCode.Stop) {
 							break;
 						}
-						// The id is read but not used, because every field is skipped regardless
-						// of its id.
-						field.fo();
-						SkipHelper.jz(protocol, field.fn());
-						protocol.__n0e0a1d51d4e6ce0440d1b722();
+						SkipHelper.Skip(protocol, field.Type);
+						protocol.ReadFieldEnd();
 					}
-					protocol.__n5a222ac843060f4bdbd9f819();
+					protocol.ReadStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public void Write(IProtocol protocol) {
-				protocol.jx();
+				protocol.IncrementRecursionDepth();
 				try
 				{
 					StructHeader structHeader = new StructHeader(StringTable.qv(334897501));
-					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
-					protocol.__n5da664427ae35d4614e7f81c();
-					protocol.__ne75bafe81b99a9931a623258();
+					protocol.WriteStructBegin(structHeader);
+					protocol.WriteFieldStop();
+					protocol.WriteStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public override string ToString()
@@ -486,40 +483,39 @@ namespace QualeRo
 		internal sealed class signOut_args : RecordBase, IRecord {
 			public signOut_args() {
 			}
-			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
-				protocol.jx();
+			public void Read(IProtocol protocol) {
+				protocol.IncrementRecursionDepth();
 				try
 				{
-					protocol.__nd958c21553522e2692fa1a5f();
+					protocol.ReadStructBegin();
 					while (true)
 					{
-						FieldHeader field = protocol.__n34649c4298847c72d682052c();
-						if (field.fn() == TypeCode.Stop) {
+						FieldHeader field = protocol.ReadFieldBegin();
+						if (field.Type == TypeCode.Stop) {
 							break;
 						}
-						field.fo();
-						SkipHelper.jz(protocol, field.fn());
-						protocol.__n0e0a1d51d4e6ce0440d1b722();
+						SkipHelper.Skip(protocol, field.Type);
+						protocol.ReadFieldEnd();
 					}
-					protocol.__n5a222ac843060f4bdbd9f819();
+					protocol.ReadStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public void Write(IProtocol protocol) {
-				protocol.jx();
+				protocol.IncrementRecursionDepth();
 				try
 				{
 					StructHeader structHeader = new StructHeader(StringTable.qv(334897414));
-					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
-					protocol.__n5da664427ae35d4614e7f81c();
-					protocol.__ne75bafe81b99a9931a623258();
+					protocol.WriteStructBegin(structHeader);
+					protocol.WriteFieldStop();
+					protocol.WriteStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public override string ToString()
@@ -545,21 +541,21 @@ namespace QualeRo
 				__isset.listOfLicenseKeys = true;
 				_listOfLicenseKeys = value;
 			}
-			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
-				protocol.jx();
+			public void Read(IProtocol protocol) {
+				protocol.IncrementRecursionDepth();
 				try
 				{
-					protocol.__nd958c21553522e2692fa1a5f();
+					protocol.ReadStructBegin();
 					while (true)
 					{
-						FieldHeader field = protocol.__n34649c4298847c72d682052c();
-						if (field.fn() == TypeCode.Stop) {
+						FieldHeader field = protocol.ReadFieldBegin();
+						if (field.Type == TypeCode.Stop) {
 							break;
 						}
-						switch (field.fo())
+						switch (field.ID)
 						{
 						case 1:
-							if (field.fn() == TypeCode.List)
+							if (field.Type == TypeCode.List)
 							{
 								{
 									// A fresh list replaces any earlier one, so a repeated field 1
@@ -567,59 +563,59 @@ namespace QualeRo
 									// loop, and duplicates and empty strings are kept as sent. A
 									// count of zero gives an empty list, not null.
 									SetListOfLicenseKeys(new List<string>());
-									ListHeader list = protocol.__n2fc79686ec4bfafe1c4716fd();
-									for (int i = 0; i < list.hw(); ++i)
+									ListHeader list = protocol.ReadListBegin();
+									for (int i = 0; i < list.Count; ++i)
 									{
-										string licenseKey = protocol.__nc637a8cce02d27647e498dcc();
+										string licenseKey = protocol.ReadString();
 										GetListOfLicenseKeys().Add(licenseKey);
 									}
-									protocol.__n70cf0f06e6f9fb0da062f16d();
+									protocol.ReadListEnd();
 								} } else {
-								SkipHelper.jz(protocol, field.fn());
+								SkipHelper.Skip(protocol, field.Type);
 							}
 							break;
 						default:
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 							break;
 						}
-						protocol.__n0e0a1d51d4e6ce0440d1b722();
+						protocol.ReadFieldEnd();
 					}
-					protocol.__n5a222ac843060f4bdbd9f819();
+					protocol.ReadStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public void Write(IProtocol protocol) {
-				protocol.jx();
+				protocol.IncrementRecursionDepth();
 				try
 				{
 					StructHeader structHeader = new StructHeader(StringTable.qv(334897441));
-					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					protocol.WriteStructBegin(structHeader);
 					FieldHeader field = default(FieldHeader);
 					if (GetListOfLicenseKeys() != null && __isset.listOfLicenseKeys) {
-						field.fm(StringTable.qv(334897601));
-						field.fm(TypeCode.List);
-						field.fm((short)1);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
+						field.Name = StringTable.qv(334897601);
+						field.Type = TypeCode.List;
+						field.ID = 1;
+						protocol.WriteFieldBegin(field);
 						// The element count in the list header is taken from Count before the
 						// loop. The list must not change while it is being written, or the header
 						// and the elements would disagree.
-						protocol.__n2d03dd4bf377f98b6b132079(new ListHeader(TypeCode.String, GetListOfLicenseKeys().Count));
+						protocol.WriteListBegin(new ListHeader(TypeCode.String, GetListOfLicenseKeys().Count));
 						foreach (string licenseKey in GetListOfLicenseKeys())
 						{
-							protocol.__n2d03dd4bf377f98b6b132079(licenseKey);
+							protocol.WriteString(licenseKey);
 						}
-						protocol.__n5868c153542715bf2d1d8441();
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						protocol.WriteListEnd();
+						protocol.WriteFieldEnd();
 					}
-					protocol.__n5da664427ae35d4614e7f81c();
-					protocol.__ne75bafe81b99a9931a623258();
+					protocol.WriteFieldStop();
+					protocol.WriteStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public override string ToString()
@@ -660,65 +656,65 @@ namespace QualeRo
 				__isset.success = true;
 				_success = value;
 			}
-			public void __n5fe08e86838aedd74caa7ef0(IProtocol protocol) {
-				protocol.jx();
+			public void Read(IProtocol protocol) {
+				protocol.IncrementRecursionDepth();
 				try
 				{
-					protocol.__nd958c21553522e2692fa1a5f();
+					protocol.ReadStructBegin();
 					while (true)
 					{
-						FieldHeader field = protocol.__n34649c4298847c72d682052c();
-						if (field.fn() == TypeCode.Stop) {
+						FieldHeader field = protocol.ReadFieldBegin();
+						if (field.Type == TypeCode.Stop) {
 							break;
 						}
-						switch (field.fo())
+						switch (field.ID)
 						{
 						case 0:
-							if (field.fn() == TypeCode.Struct)
+							if (field.Type == TypeCode.Struct)
 							{
 								{
 									SetSuccess(new LicenseMigration());
-									GetSuccess().__n5fe08e86838aedd74caa7ef0(protocol);
+									GetSuccess().Read(protocol);
 								} } else {
-								SkipHelper.jz(protocol, field.fn());
+								SkipHelper.Skip(protocol, field.Type);
 							}
 							break;
 						default:
-							SkipHelper.jz(protocol, field.fn());
+							SkipHelper.Skip(protocol, field.Type);
 							break;
 						}
-						protocol.__n0e0a1d51d4e6ce0440d1b722();
+						protocol.ReadFieldEnd();
 					}
-					protocol.__n5a222ac843060f4bdbd9f819();
+					protocol.ReadStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public void Write(IProtocol protocol) {
-				protocol.jx();
+				protocol.IncrementRecursionDepth();
 				try
 				{
 					StructHeader structHeader = new StructHeader(StringTable.qv(334897564));
-					protocol.__n2d03dd4bf377f98b6b132079(structHeader);
+					protocol.WriteStructBegin(structHeader);
 					FieldHeader field = default(FieldHeader);
 					// The isset flag is tested before the null check, the reverse of the other
 					// records. Either order yields the same output.
 					if (__isset.success && GetSuccess() != null) {
-						field.fm(StringTable.qv(334892156));
-						field.fm(TypeCode.Struct);
-						field.fm((short)0);
-						protocol.__n2d03dd4bf377f98b6b132079(field);
+						field.Name = StringTable.qv(334892156);
+						field.Type = TypeCode.Struct;
+						field.ID = 0;
+						protocol.WriteFieldBegin(field);
 						GetSuccess().Write(protocol);
-						protocol.__n048a25c02e01baf0c2ca5ecf();
+						protocol.WriteFieldEnd();
 					}
-					protocol.__n5da664427ae35d4614e7f81c();
-					protocol.__ne75bafe81b99a9931a623258();
+					protocol.WriteFieldStop();
+					protocol.WriteStructEnd();
 				}
 				finally
 				{
-					protocol.jy();
+					protocol.DecrementRecursionDepth();
 				}
 			}
 			public override string ToString()

@@ -130,27 +130,27 @@ namespace QualeRo
                     global::QualeRo.FieldHeader field = iprot.ReadFieldBegin();
                     // The Stop header is the only thing that ends the loop. A stream that ends
                     // without one is left to the protocol to report.
-                    if (field.GetFieldType() == global::QualeRo.TypeCode.Stop) { 
+                    if (field.Type == global::QualeRo.TypeCode.Stop) { 
                         break;
                     }
-                    switch (field.GetId())
+                    switch (field.ID)
                     {
                         case 1:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.Bool) {
+                            if (field.Type == global::QualeRo.TypeCode.Bool) {
                                 SetValid(iprot.ReadBool());
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 2:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.String) {
+                            if (field.Type == global::QualeRo.TypeCode.String) {
                                 SetName(iprot.ReadString());
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 3:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.Map) {
+                            if (field.Type == global::QualeRo.TypeCode.Map) {
                                 {
                                     // A fresh dictionary replaces any earlier rights, so a
                                     // repeated field 3 does not merge with the first one.
@@ -159,7 +159,7 @@ namespace QualeRo
                                     global::QualeRo.MapHeader _map24 = iprot.ReadMapBegin();
                                     // A count of zero leaves an empty, non-null dictionary, and
                                     // the field is still marked as set.
-                                    for( int _i25 = 0; _i25 < _map24.GetCount(); ++_i25)
+                                    for( int _i25 = 0; _i25 < _map24.Count; ++_i25)
                                     {
                                         string _key26;
                                         string _val27;
@@ -170,18 +170,18 @@ namespace QualeRo
                                     iprot.ReadMapEnd();
                                 }
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 4:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.Map) {
+                            if (field.Type == global::QualeRo.TypeCode.Map) {
                                 {
                                     // Each date key maps to its own new list. A key repeated
                                     // within the map replaces the earlier list instead of
                                     // appending to it.
                                     SetCodesByDate(new global::System.Collections.Generic.Dictionary<string, global::System.Collections.Generic.List<string>>());
                                     global::QualeRo.MapHeader _map28 = iprot.ReadMapBegin();
-                                    for( int _i29 = 0; _i29 < _map28.GetCount(); ++_i29)
+                                    for( int _i29 = 0; _i29 < _map28.Count; ++_i29)
                                     {
                                         string _key30;
                                         global::System.Collections.Generic.List<string> _val31;
@@ -192,7 +192,7 @@ namespace QualeRo
                                             // leaves a half-filled list under the key.
                                             _val31 = new global::System.Collections.Generic.List<string>();
                                             global::QualeRo.ListHeader _list32 = iprot.ReadListBegin();
-                                            for( int _i33 = 0; _i33 < _list32.GetCount(); ++_i33)
+                                            for( int _i33 = 0; _i33 < _list32.Count; ++_i33)
                                             {
                                                 string _elem34;
                                                 _elem34 = iprot.ReadString();
@@ -205,16 +205,16 @@ namespace QualeRo
                                     iprot.ReadMapEnd();
                                 }
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 5:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.List) {
+                            if (field.Type == global::QualeRo.TypeCode.List) {
                                 {
                                     // Any earlier list of public codes is replaced, not extended.
                                     SetPublicCodes(new global::System.Collections.Generic.List<string>());
                                     global::QualeRo.ListHeader _list35 = iprot.ReadListBegin();
-                                    for( int _i36 = 0; _i36 < _list35.GetCount(); ++_i36)
+                                    for( int _i36 = 0; _i36 < _list35.Count; ++_i36)
                                     {
                                         string _elem37;
                                         _elem37 = iprot.ReadString();
@@ -223,42 +223,42 @@ namespace QualeRo
                                     iprot.ReadListEnd();
                                 }
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 6:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.Bool) {
+                            if (field.Type == global::QualeRo.TypeCode.Bool) {
                                 SetIsSupported(iprot.ReadBool());
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 7:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.String) {
+                            if (field.Type == global::QualeRo.TypeCode.String) {
                                 SetErrorMsg(iprot.ReadString());
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 8:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.I32) {
+                            if (field.Type == global::QualeRo.TypeCode.I32) {
                                 // The raw int is cast straight to the enum. Any int value is
                                 // accepted, including ones that match no named member, and it is
                                 // kept as-is.
                                 SetPool(((global::QualeRo.PoolType)iprot.ReadI32()));
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 9:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.String) {
+                            if (field.Type == global::QualeRo.TypeCode.String) {
                                 SetExpiryDate(iprot.ReadString());
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         default:
-                            global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                            global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             break;
                     }
                     // ReadFieldEnd runs after every field, including skipped ones, so the protocol
@@ -291,18 +291,18 @@ namespace QualeRo
                 // Bool and enum fields have no null state. They are written whenever the flag is
                 // set, even when the value is false or zero.
                 if (__isset.valid) {
-                    field.SetName("valid");
-                    field.SetType(global::QualeRo.TypeCode.Bool);
-                    field.SetId((short)(1));
+                    field.Name = "valid";
+                    field.Type = global::QualeRo.TypeCode.Bool;
+                    field.ID = 1;
                     oprot.WriteFieldBegin(field);
                     oprot.WriteBool(GetValid());
                     oprot.WriteFieldEnd();
                 }
                 if (GetName() != null) {
                     if (__isset.name) {
-                        field.SetName("name");
-                        field.SetType(global::QualeRo.TypeCode.String);
-                        field.SetId((short)(2));
+                        field.Name = "name";
+                        field.Type = global::QualeRo.TypeCode.String;
+                        field.ID = 2;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetName());
                         oprot.WriteFieldEnd();
@@ -310,9 +310,9 @@ namespace QualeRo
                 }
                 if (GetRights() != null) {
                     if (__isset.rights) {
-                        field.SetName("rights");
-                        field.SetType(global::QualeRo.TypeCode.Map);
-                        field.SetId((short)(3));
+                        field.Name = "rights";
+                        field.Type = global::QualeRo.TypeCode.Map;
+                        field.ID = 3;
                         oprot.WriteFieldBegin(field);
                         {
                             // The count comes from the dictionary before it is iterated. Changing
@@ -331,9 +331,9 @@ namespace QualeRo
                 }
                 if (GetCodesByDate() != null) {
                     if (__isset.codesByDate) {
-                        field.SetName("codesByDate");
-                        field.SetType(global::QualeRo.TypeCode.Map);
-                        field.SetId((short)(4));
+                        field.Name = "codesByDate";
+                        field.Type = global::QualeRo.TypeCode.Map;
+                        field.ID = 4;
                         oprot.WriteFieldBegin(field);
                         {
                             // The value type is List, and each value is written with its own list
@@ -361,9 +361,9 @@ namespace QualeRo
                 }
                 if (GetPublicCodes() != null) {
                     if (__isset.publicCodes) {
-                        field.SetName("publicCodes");
-                        field.SetType(global::QualeRo.TypeCode.List);
-                        field.SetId((short)(5));
+                        field.Name = "publicCodes";
+                        field.Type = global::QualeRo.TypeCode.List;
+                        field.ID = 5;
                         oprot.WriteFieldBegin(field);
                         {
                             oprot.WriteListBegin(new global::QualeRo.ListHeader(global::QualeRo.TypeCode.String, GetPublicCodes().Count));
@@ -377,36 +377,36 @@ namespace QualeRo
                     }
                 }
                 if (__isset.isSupported) {
-                    field.SetName("isSupported");
-                    field.SetType(global::QualeRo.TypeCode.Bool);
-                    field.SetId((short)(6));
+                    field.Name = "isSupported";
+                    field.Type = global::QualeRo.TypeCode.Bool;
+                    field.ID = 6;
                     oprot.WriteFieldBegin(field);
                     oprot.WriteBool(GetIsSupported());
                     oprot.WriteFieldEnd();
                 }
                 if (GetErrorMsg() != null) {
                     if (__isset.errorMsg) {
-                        field.SetName("errorMsg");
-                        field.SetType(global::QualeRo.TypeCode.String);
-                        field.SetId((short)(7));
+                        field.Name = "errorMsg";
+                        field.Type = global::QualeRo.TypeCode.String;
+                        field.ID = 7;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetErrorMsg());
                         oprot.WriteFieldEnd();
                     }
                 }
                 if (__isset.pool) {
-                    field.SetName("pool");
-                    field.SetType(global::QualeRo.TypeCode.I32);
-                    field.SetId((short)(8));
+                    field.Name = "pool";
+                    field.Type = global::QualeRo.TypeCode.I32;
+                    field.ID = 8;
                     oprot.WriteFieldBegin(field);
                     oprot.WriteI32(((int)GetPool()));
                     oprot.WriteFieldEnd();
                 }
                 if (GetExpiryDate() != null) {
                     if (__isset.expiryDate) {
-                        field.SetName("expiryDate");
-                        field.SetType(global::QualeRo.TypeCode.String);
-                        field.SetId((short)(9));
+                        field.Name = "expiryDate";
+                        field.Type = global::QualeRo.TypeCode.String;
+                        field.ID = 9;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetExpiryDate());
                         oprot.WriteFieldEnd();
@@ -573,27 +573,27 @@ namespace QualeRo
                 while (true)
                 {
                     global::QualeRo.FieldHeader field = iprot.ReadFieldBegin();
-                    if (field.GetFieldType() == global::QualeRo.TypeCode.Stop) { 
+                    if (field.Type == global::QualeRo.TypeCode.Stop) { 
                         break;
                     }
-                    switch (field.GetId())
+                    switch (field.ID)
                     {
                         case 1:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.Bool) {
+                            if (field.Type == global::QualeRo.TypeCode.Bool) {
                                 SetReturnCode(iprot.ReadBool());
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         case 2:
-                            if (field.GetFieldType() == global::QualeRo.TypeCode.String) {
+                            if (field.Type == global::QualeRo.TypeCode.String) {
                                 SetErrorMessage(iprot.ReadString());
                             } else { 
-                                global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                                global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             }
                             break;
                         default:
-                            global::QualeRo.SkipHelper.Skip(iprot, field.GetFieldType());
+                            global::QualeRo.SkipHelper.Skip(iprot, field.Type);
                             break;
                     }
                     iprot.ReadFieldEnd();
@@ -618,18 +618,18 @@ namespace QualeRo
                 oprot.WriteStructBegin(structHeader);
                 global::QualeRo.FieldHeader field = new global::QualeRo.FieldHeader();
                 if (__isset.returnCode) {
-                    field.SetName("returnCode");
-                    field.SetType(global::QualeRo.TypeCode.Bool);
-                    field.SetId((short)(1));
+                    field.Name = "returnCode";
+                    field.Type = global::QualeRo.TypeCode.Bool;
+                    field.ID = 1;
                     oprot.WriteFieldBegin(field);
                     oprot.WriteBool(GetReturnCode());
                     oprot.WriteFieldEnd();
                 }
                 if (GetErrorMessage() != null) {
                     if (__isset.errorMessage) {
-                        field.SetName("errorMessage");
-                        field.SetType(global::QualeRo.TypeCode.String);
-                        field.SetId((short)(2));
+                        field.Name = "errorMessage";
+                        field.Type = global::QualeRo.TypeCode.String;
+                        field.ID = 2;
                         oprot.WriteFieldBegin(field);
                         oprot.WriteString(GetErrorMessage());
                         oprot.WriteFieldEnd();

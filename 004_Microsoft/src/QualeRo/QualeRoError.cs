@@ -73,115 +73,115 @@ namespace QualeRo {
 
     public Isset isSet;
 
-    public void __n5fe08e86838aedd74caa7ef0(IProtocol iprot) {
-      iprot.jx();
+    public void Read(IProtocol iprot) {
+      iprot.IncrementRecursionDepth();
       try {
-        iprot.__nd958c21553522e2692fa1a5f();
+        iprot.ReadStructBegin();
         while (true) {
-          FieldHeader field = iprot.__n34649c4298847c72d682052c();
-          if ((byte) field.fn() == 0) {
+          FieldHeader field = iprot.ReadFieldBegin();
+          if ((byte) field.Type == 0) {
             break;
           }
-          switch (field.fo()) {
+          switch (field.ID) {
           case 1:
-            if (field.fn()==TypeCode.String) {
-              this.Reason(iprot.__nc637a8cce02d27647e498dcc());
+            if (field.Type==TypeCode.String) {
+              this.Reason(iprot.ReadString());
             } else {
-              SkipHelper.jz(iprot, field.fn());
+              SkipHelper.Skip(iprot, field.Type);
             }
             break;
           case 2:
-            if (field.fn()==TypeCode.String) {
-              this.ExtraInfo1(iprot.__nc637a8cce02d27647e498dcc());
+            if (field.Type==TypeCode.String) {
+              this.ExtraInfo1(iprot.ReadString());
             } else {
-              SkipHelper.jz(iprot, field.fn());
+              SkipHelper.Skip(iprot, field.Type);
             }
             break;
           case 3:
-            if (field.fn()==TypeCode.String) {
-              this.ExtraInfo2(iprot.__nc637a8cce02d27647e498dcc());
+            if (field.Type==TypeCode.String) {
+              this.ExtraInfo2(iprot.ReadString());
             } else {
-              SkipHelper.jz(iprot, field.fn());
+              SkipHelper.Skip(iprot, field.Type);
             }
             break;
           case 4:
-            if (field.fn()==TypeCode.String) {
-              this.ExtraInfo3(iprot.__nc637a8cce02d27647e498dcc());
+            if (field.Type==TypeCode.String) {
+              this.ExtraInfo3(iprot.ReadString());
             } else {
-              SkipHelper.jz(iprot, field.fn());
+              SkipHelper.Skip(iprot, field.Type);
             }
             break;
           case 5:
-            if (field.fn()==TypeCode.String) {
-              this.ExtraInfo4(iprot.__nc637a8cce02d27647e498dcc());
+            if (field.Type==TypeCode.String) {
+              this.ExtraInfo4(iprot.ReadString());
             } else {
-              SkipHelper.jz(iprot, field.fn());
+              SkipHelper.Skip(iprot, field.Type);
             }
             break;
           default:
-            SkipHelper.jz(iprot, field.fn());
+            SkipHelper.Skip(iprot, field.Type);
             break;
           }
-          iprot.__n0e0a1d51d4e6ce0440d1b722();
+          iprot.ReadFieldEnd();
         }
-        iprot.__n5a222ac843060f4bdbd9f819();
+        iprot.ReadStructEnd();
       }
       finally {
-        iprot.jy();
+        iprot.DecrementRecursionDepth();
       }
     }
 
     public void Write(IProtocol oprot) {
-      oprot.jx();
+      oprot.IncrementRecursionDepth();
       try {
         StructHeader struc = new StructHeader("QualeRoError");
-        oprot.__n2d03dd4bf377f98b6b132079(struc);
+        oprot.WriteStructBegin(struc);
         FieldHeader field = default(FieldHeader);
         if (this.Reason() != null && isSet.invariantReason) {
-          field.fm("invariantReason");
-          field.fm(TypeCode.String);
-          field.fm((short)1);
-          oprot.__n2d03dd4bf377f98b6b132079(field);
-          oprot.__n2d03dd4bf377f98b6b132079(this.Reason());
-          oprot.__n048a25c02e01baf0c2ca5ecf();
+          field.Name = "invariantReason";
+          field.Type = TypeCode.String;
+          field.ID = 1;
+          oprot.WriteFieldBegin(field);
+          oprot.WriteString(this.Reason());
+          oprot.WriteFieldEnd();
         }
         if (this.ExtraInfo1() != null && isSet.extraInfo1) {
-          field.fm("extraInfo1");
-          field.fm(TypeCode.String);
-          field.fm((short)2);
-          oprot.__n2d03dd4bf377f98b6b132079(field);
-          oprot.__n2d03dd4bf377f98b6b132079(this.ExtraInfo1());
-          oprot.__n048a25c02e01baf0c2ca5ecf();
+          field.Name = "extraInfo1";
+          field.Type = TypeCode.String;
+          field.ID = 2;
+          oprot.WriteFieldBegin(field);
+          oprot.WriteString(this.ExtraInfo1());
+          oprot.WriteFieldEnd();
         }
         if (this.ExtraInfo2() != null && isSet.extraInfo2) {
-          field.fm("extraInfo2");
-          field.fm(TypeCode.String);
-          field.fm((short)3);
-          oprot.__n2d03dd4bf377f98b6b132079(field);
-          oprot.__n2d03dd4bf377f98b6b132079(this.ExtraInfo2());
-          oprot.__n048a25c02e01baf0c2ca5ecf();
+          field.Name = "extraInfo2";
+          field.Type = TypeCode.String;
+          field.ID = 3;
+          oprot.WriteFieldBegin(field);
+          oprot.WriteString(this.ExtraInfo2());
+          oprot.WriteFieldEnd();
         }
         if (this.ExtraInfo3() != null && isSet.extraInfo3) {
-          field.fm("extraInfo3");
-          field.fm(TypeCode.String);
-          field.fm((short)4);
-          oprot.__n2d03dd4bf377f98b6b132079(field);
-          oprot.__n2d03dd4bf377f98b6b132079(this.ExtraInfo3());
-          oprot.__n048a25c02e01baf0c2ca5ecf();
+          field.Name = "extraInfo3";
+          field.Type = TypeCode.String;
+          field.ID = 4;
+          oprot.WriteFieldBegin(field);
+          oprot.WriteString(this.ExtraInfo3());
+          oprot.WriteFieldEnd();
         }
         if (this.ExtraInfo4() != null && isSet.extraInfo4) {
-          field.fm("extraInfo4");
-          field.fm(TypeCode.String);
-          field.fm((short)5);
-          oprot.__n2d03dd4bf377f98b6b132079(field);
-          oprot.__n2d03dd4bf377f98b6b132079(this.ExtraInfo4());
-          oprot.__n048a25c02e01baf0c2ca5ecf();
+          field.Name = "extraInfo4";
+          field.Type = TypeCode.String;
+          field.ID = 5;
+          oprot.WriteFieldBegin(field);
+          oprot.WriteString(this.ExtraInfo4());
+          oprot.WriteFieldEnd();
         }
-        oprot.__n5da664427ae35d4614e7f81c();
-        oprot.__ne75bafe81b99a9931a623258();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
       }
       finally {
-        oprot.jy();
+        oprot.DecrementRecursionDepth();
       }
     }
 

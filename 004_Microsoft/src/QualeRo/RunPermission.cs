@@ -51,29 +51,29 @@ namespace QualeRo
         protocol.ReadStructBegin();
         while (true) {
           FieldHeader field = protocol.ReadFieldBegin();
-          if (field.GetFieldType() == TypeCode.Stop) {
+          if (field.Type == TypeCode.Stop) {
             break;
           }
 
-          switch (field.GetId()) {
+          switch (field.ID) {
             case 1:
-              if (field.GetFieldType() == TypeCode.Bool) {
+              if (field.Type == TypeCode.Bool) {
                 SetAllowed(protocol.ReadBool());
               }
               else {
-                SkipHelper.Skip(protocol, field.GetFieldType());
+                SkipHelper.Skip(protocol, field.Type);
               }
               break;
             case 2:
-              if (field.GetFieldType() == TypeCode.String) {
+              if (field.Type == TypeCode.String) {
                 SetRefusalReason(protocol.ReadString());
               }
               else {
-                SkipHelper.Skip(protocol, field.GetFieldType());
+                SkipHelper.Skip(protocol, field.Type);
               }
               break;
             default:
-              SkipHelper.Skip(protocol, field.GetFieldType());
+              SkipHelper.Skip(protocol, field.Type);
               break;
           }
           protocol.ReadFieldEnd();
@@ -91,9 +91,9 @@ namespace QualeRo
         protocol.WriteStructBegin(new StructHeader(StringTable.Get(334901049)));
         FieldHeader field = default(FieldHeader);
         if (__isset.isAllowed) {
-          field.SetName(StringTable.Get(334901205));
-          field.SetType(TypeCode.Bool);
-          field.SetId(1);
+          field.Name = StringTable.Get(334901205);
+          field.Type = TypeCode.Bool;
+          field.ID = 1;
           protocol.WriteFieldBegin(field);
           protocol.WriteBool(GetAllowed());
           protocol.WriteFieldEnd();
@@ -101,9 +101,9 @@ namespace QualeRo
         // A reason set to null still raises its flag but is not written, so after a round trip the
         // reader sees that field as never set.
         if (GetRefusalReason() != null && __isset.refusalReason) {
-          field.SetName(StringTable.Get(334901221));
-          field.SetType(TypeCode.String);
-          field.SetId(2);
+          field.Name = StringTable.Get(334901221);
+          field.Type = TypeCode.String;
+          field.ID = 2;
           protocol.WriteFieldBegin(field);
           protocol.WriteString(GetRefusalReason());
           protocol.WriteFieldEnd();

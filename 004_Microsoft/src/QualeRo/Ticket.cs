@@ -73,45 +73,45 @@ namespace QualeRo
         // for the next header. A field that appears twice ends up with the later value.
         while (true) {
           FieldHeader field = protocol.ReadFieldBegin();
-          if (field.GetFieldType() == TypeCode.Stop) {
+          if (field.Type == TypeCode.Stop) {
             break;
           }
 
-          switch (field.GetId()) {
+          switch (field.ID) {
             case 1:
-              if (field.GetFieldType() == TypeCode.Bool) {
+              if (field.Type == TypeCode.Bool) {
                 SetValid(protocol.ReadBool());
               }
               else {
-                SkipHelper.Skip(protocol, field.GetFieldType());
+                SkipHelper.Skip(protocol, field.Type);
               }
               break;
             case 2:
-              if (field.GetFieldType() == TypeCode.String) {
+              if (field.Type == TypeCode.String) {
                 SetIdentifier(protocol.ReadString());
               }
               else {
-                SkipHelper.Skip(protocol, field.GetFieldType());
+                SkipHelper.Skip(protocol, field.Type);
               }
               break;
             case 3:
-              if (field.GetFieldType() == TypeCode.String) {
+              if (field.Type == TypeCode.String) {
                 SetMissingRights(protocol.ReadString());
               }
               else {
-                SkipHelper.Skip(protocol, field.GetFieldType());
+                SkipHelper.Skip(protocol, field.Type);
               }
               break;
             case 4:
-              if (field.GetFieldType() == TypeCode.String) {
+              if (field.Type == TypeCode.String) {
                 SetMissingRightsMessage(protocol.ReadString());
               }
               else {
-                SkipHelper.Skip(protocol, field.GetFieldType());
+                SkipHelper.Skip(protocol, field.Type);
               }
               break;
             default:
-              SkipHelper.Skip(protocol, field.GetFieldType());
+              SkipHelper.Skip(protocol, field.Type);
               break;
           }
           protocol.ReadFieldEnd();
@@ -133,33 +133,33 @@ namespace QualeRo
         // The bool is written whenever its flag is set, including when it is false, so a ticket
         // marked invalid still carries field 1.
         if (__isset.valid) {
-          field.SetName(StringTable.Get(334890032));
-          field.SetType(TypeCode.Bool);
-          field.SetId(1);
+          field.Name = StringTable.Get(334890032);
+          field.Type = TypeCode.Bool;
+          field.ID = 1;
           protocol.WriteFieldBegin(field);
           protocol.WriteBool(GetValid());
           protocol.WriteFieldEnd();
         }
         if (GetIdentifier() != null && __isset.identifier) {
-          field.SetName(StringTable.Get(334900758));
-          field.SetType(TypeCode.String);
-          field.SetId(2);
+          field.Name = StringTable.Get(334900758);
+          field.Type = TypeCode.String;
+          field.ID = 2;
           protocol.WriteFieldBegin(field);
           protocol.WriteString(GetIdentifier());
           protocol.WriteFieldEnd();
         }
         if (GetMissingRights() != null && __isset.missingRights) {
-          field.SetName(StringTable.Get(334900775));
-          field.SetType(TypeCode.String);
-          field.SetId(3);
+          field.Name = StringTable.Get(334900775);
+          field.Type = TypeCode.String;
+          field.ID = 3;
           protocol.WriteFieldBegin(field);
           protocol.WriteString(GetMissingRights());
           protocol.WriteFieldEnd();
         }
         if (GetMissingRightsMessage() != null && __isset.missingRightsMessage) {
-          field.SetName(StringTable.Get(334900787));
-          field.SetType(TypeCode.String);
-          field.SetId(4);
+          field.Name = StringTable.Get(334900787);
+          field.Type = TypeCode.String;
+          field.ID = 4;
           protocol.WriteFieldBegin(field);
           protocol.WriteString(GetMissingRightsMessage());
           protocol.WriteFieldEnd();

@@ -2,11 +2,9 @@
  * The types under the licensing records: the protocol interface that each record's Read and Write
  * take, the headers of structs, fields, maps and lists, the wire type codes, skipping of unknown
  * fields, the message header of a call and its reply, and the application error that a service
- * sends back in place of a reply. The records call several members under more than one spelling;
- * ProtocolSpellings joins each spelling to the one member it means.
+ * sends back in place of a reply.
  */
 using System;
-using System.Reflection;
 
 namespace QualeRo
 {
@@ -37,9 +35,10 @@ namespace QualeRo
     {
     }
 
-    /// <summary>A record that writes itself; it reads itself under Read or its other spelling.</summary>
+    /// <summary>A record that reads and writes itself.</summary>
     internal interface IRecord
     {
+        void Read(IProtocol iprot);
         void Write(IProtocol oprot);
     }
 
@@ -60,8 +59,7 @@ namespace QualeRo
     }
 
     /// <summary>
-    /// Header of one field: its name (written by nobody on the wire), type and id. The records use
-    /// the accessors under three spellings: Get/Set methods, properties, and fn/fo/fm.
+    /// Header of one field: its name (written by nobody on the wire), type and id.
     /// </summary>
     internal struct FieldHeader
     {
@@ -75,21 +73,6 @@ namespace QualeRo
         public string Name { get; set; }
         public TypeCode Type { get; set; }
         public short ID { get; set; }
-
-        public TypeCode GetFieldType() { return Type; }
-        public short GetId() { return ID; }
-        public short Id() { return ID; }
-        public void SetName(string name) { Name = name; }
-        public void SetFieldType(TypeCode type) { Type = type; }
-        public void SetType(TypeCode type) { Type = type; }
-        public void SetId(short id) { ID = id; }
-        public void Id(short id) { ID = id; }
-
-        public TypeCode fn() { return Type; }
-        public short fo() { return ID; }
-        public void fm(string name) { Name = name; }
-        public void fm(TypeCode type) { Type = type; }
-        public void fm(short id) { ID = id; }
     }
 
     internal struct MapHeader
@@ -104,9 +87,6 @@ namespace QualeRo
         public TypeCode KeyType { get; set; }
         public TypeCode ValueType { get; set; }
         public int Count { get; set; }
-
-        public int GetCount() { return Count; }
-        public int ho() { return Count; }
     }
 
     internal struct ListHeader
@@ -119,9 +99,6 @@ namespace QualeRo
 
         public TypeCode ElementType { get; set; }
         public int Count { get; set; }
-
-        public int GetCount() { return Count; }
-        public int hw() { return Count; }
     }
 
     /// <summary>Header of a message: the request name, its kind and the caller's sequence id.</summary>
@@ -188,11 +165,6 @@ namespace QualeRo
     /// <summary>Skips one value of a given type, such as a field of unknown id or wrong type.</summary>
     internal static class SkipHelper
     {
-        public static void jz(IProtocol protocol, TypeCode type)
-        {
-            Skip(protocol, type);
-        }
-
         public static void Skip(IProtocol protocol, TypeCode type)
         {
             protocol.IncrementRecursionDepth();
@@ -308,71 +280,6 @@ namespace QualeRo
             oprot.WriteFieldEnd();
             oprot.WriteFieldStop();
             oprot.WriteStructEnd();
-        }
-    }
-
-    /// <summary>
-    /// The other spellings under which the records call the protocol's members and each other's
-    /// Read. Each forwards to the one member it means.
-    /// </summary>
-    internal static class ProtocolSpellings
-    {
-        public static void jx(this IProtocol p) { p.IncrementRecursionDepth(); }
-        public static void jy(this IProtocol p) { p.DecrementRecursionDepth(); }
-
-        public static void __n2d03dd4bf377f98b6b132079(this IProtocol p, StructHeader struc) { p.WriteStructBegin(struc); }
-        public static void __n2d03dd4bf377f98b6b132079(this IProtocol p, FieldHeader field) { p.WriteFieldBegin(field); }
-        public static void __n2d03dd4bf377f98b6b132079(this IProtocol p, MapHeader map) { p.WriteMapBegin(map); }
-        public static void __n2d03dd4bf377f98b6b132079(this IProtocol p, ListHeader list) { p.WriteListBegin(list); }
-        public static void __n2d03dd4bf377f98b6b132079(this IProtocol p, string value) { p.WriteString(value); }
-        public static void __n2d03dd4bf377f98b6b132079(this IProtocol p, double value) { p.WriteDouble(value); }
-        public static void __n2d03dd4bf377f98b6b132079(this IProtocol p, byte[] value) { p.WriteBinary(value); }
-        public static void __nff338a2545d80675dc0f0308(this IProtocol p, bool value) { p.WriteBool(value); }
-        public static void __nff338a2545d80675dc0f0308(this IProtocol p, int value) { p.WriteI32(value); }
-        public static void __n048a25c02e01baf0c2ca5ecf(this IProtocol p) { p.WriteFieldEnd(); }
-        public static void __n5da664427ae35d4614e7f81c(this IProtocol p) { p.WriteFieldStop(); }
-        public static void __ne75bafe81b99a9931a623258(this IProtocol p) { p.WriteStructEnd(); }
-        public static void __n00d225f3f564c7bcd0292935(this IProtocol p) { p.WriteMapEnd(); }
-        public static void __n5868c153542715bf2d1d8441(this IProtocol p) { p.WriteListEnd(); }
-
-        public static StructHeader __nd958c21553522e2692fa1a5f(this IProtocol p) { return p.ReadStructBegin(); }
-        public static void __n5a222ac843060f4bdbd9f819(this IProtocol p) { p.ReadStructEnd(); }
-        public static FieldHeader __n34649c4298847c72d682052c(this IProtocol p) { return p.ReadFieldBegin(); }
-        public static void __n0e0a1d51d4e6ce0440d1b722(this IProtocol p) { p.ReadFieldEnd(); }
-        public static MapHeader __n3c23432287a566ecf9d4ac28(this IProtocol p) { return p.ReadMapBegin(); }
-        public static void __n83565e4dec8644802165da6a(this IProtocol p) { p.ReadMapEnd(); }
-        public static ListHeader __n2fc79686ec4bfafe1c4716fd(this IProtocol p) { return p.ReadListBegin(); }
-        public static void __n70cf0f06e6f9fb0da062f16d(this IProtocol p) { p.ReadListEnd(); }
-        public static bool __n5a9bcbebe4fe59b52a6219b4(this IProtocol p) { return p.ReadBool(); }
-        public static int __na7368713b5f61235de9e02fb(this IProtocol p) { return p.ReadI32(); }
-        public static double __n7df967e1cb5f978ed6d7b975(this IProtocol p) { return p.ReadDouble(); }
-        public static string __nc637a8cce02d27647e498dcc(this IProtocol p) { return p.ReadString(); }
-        public static byte[] __n475c8ca7348f7fa415c7a187(this IProtocol p) { return p.ReadBinary(); }
-
-        /// <summary>
-        /// A record reads itself under Read or under __n5fe08e86838aedd74caa7ef0. A call that the
-        /// compiler cannot bind to the record's own method lands here and goes to the one that the
-        /// record's class declares.
-        /// </summary>
-        public static void Read(this IRecord record, IProtocol iprot) { ReadRecord(record, iprot); }
-        public static void __n5fe08e86838aedd74caa7ef0(this IRecord record, IProtocol iprot) { ReadRecord(record, iprot); }
-
-        static void ReadRecord(IRecord record, IProtocol iprot)
-        {
-            var type = record.GetType();
-            var signature = new[] { typeof(IProtocol) };
-            var read = type.GetMethod("Read", BindingFlags.Instance | BindingFlags.Public, null, signature, null)
-                ?? type.GetMethod("__n5fe08e86838aedd74caa7ef0", BindingFlags.Instance | BindingFlags.Public, null, signature, null);
-            if (read == null)
-                throw new MissingMethodException(type.Name, "Read");
-            try
-            {
-                read.Invoke(record, new object[] { iprot });
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            }
         }
     }
 }
