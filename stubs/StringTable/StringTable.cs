@@ -10,9 +10,4 @@ internal static class StringTable
     {
         return "s" + id;
     }
-
-    public static string qv(int id)
-    {
-        return Get(id);
-    }
 }

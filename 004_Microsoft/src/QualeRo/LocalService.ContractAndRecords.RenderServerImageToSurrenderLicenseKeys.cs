@@ -66,14 +66,14 @@ namespace QualeRo
 				protocol.IncrementRecursionDepth();
 				try
 				{
-					StructHeader structHeader = new StructHeader(StringTable.qv(334898147));
+					StructHeader structHeader = new StructHeader(StringTable.Get(334898147));
 					protocol.WriteStructBegin(structHeader);
 					// One header value is reused for every field. Each block fully resets its
 					// name, type and id before writing it, so no state leaks from the previous
 					// field.
 					FieldHeader field = default(FieldHeader);
 					if (GetServiceType() != null && __isset.type) {
-						field.Name = StringTable.qv(334898579);
+						field.Name = StringTable.Get(334898579);
 						field.Type = TypeCode.String;
 						field.ID = 1;
 						protocol.WriteFieldBegin(field);
@@ -81,7 +81,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (GetUrl() != null && __isset.url) {
-						field.Name = StringTable.qv(334892280);
+						field.Name = StringTable.Get(334892280);
 						field.Type = TypeCode.String;
 						field.ID = 2;
 						protocol.WriteFieldBegin(field);
@@ -89,7 +89,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (GetLayerId() != null && __isset.layerId) {
-						field.Name = StringTable.qv(334898052);
+						field.Name = StringTable.Get(334898052);
 						field.Type = TypeCode.String;
 						field.ID = 3;
 						protocol.WriteFieldBegin(field);
@@ -100,7 +100,7 @@ namespace QualeRo
 					// they go out, so a coordinate that was explicitly set to 0.0 is still
 					// written.
 					if (__isset.minx) {
-						field.Name = StringTable.qv(334898070);
+						field.Name = StringTable.Get(334898070);
 						field.Type = TypeCode.Double;
 						field.ID = 4;
 						protocol.WriteFieldBegin(field);
@@ -108,7 +108,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (__isset.miny) {
-						field.Name = StringTable.qv(334898077);
+						field.Name = StringTable.Get(334898077);
 						field.Type = TypeCode.Double;
 						field.ID = 5;
 						protocol.WriteFieldBegin(field);
@@ -116,7 +116,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (__isset.maxx) {
-						field.Name = StringTable.qv(334898080);
+						field.Name = StringTable.Get(334898080);
 						field.Type = TypeCode.Double;
 						field.ID = 6;
 						protocol.WriteFieldBegin(field);
@@ -124,7 +124,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (__isset.maxy) {
-						field.Name = StringTable.qv(334898103);
+						field.Name = StringTable.Get(334898103);
 						field.Type = TypeCode.Double;
 						field.ID = 7;
 						protocol.WriteFieldBegin(field);
@@ -132,7 +132,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (GetCoordSystem() != null && __isset.coordSystem) {
-						field.Name = StringTable.qv(334898106);
+						field.Name = StringTable.Get(334898106);
 						field.Type = TypeCode.String;
 						field.ID = 8;
 						protocol.WriteFieldBegin(field);
@@ -140,7 +140,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (GetImageType() != null && __isset.imageType) {
-						field.Name = StringTable.qv(334897736);
+						field.Name = StringTable.Get(334897736);
 						field.Type = TypeCode.String;
 						field.ID = 9;
 						protocol.WriteFieldBegin(field);
@@ -150,7 +150,7 @@ namespace QualeRo
 					// Width and height are sent as 32-bit integers. Their values are passed
 					// through unchecked, so zero or negative sizes reach the other side as given.
 					if (__isset.width) {
-						field.Name = StringTable.qv(334897752);
+						field.Name = StringTable.Get(334897752);
 						field.Type = TypeCode.I32;
 						field.ID = 10;
 						protocol.WriteFieldBegin(field);
@@ -158,7 +158,7 @@ namespace QualeRo
 						protocol.WriteFieldEnd();
 					}
 					if (__isset.height) {
-						field.Name = StringTable.qv(334897772);
+						field.Name = StringTable.Get(334897772);
 						field.Type = TypeCode.I32;
 						field.ID = 11;
 						protocol.WriteFieldBegin(field);
@@ -182,94 +182,94 @@ namespace QualeRo
 			/// </summary>
 			public override string ToString()
 			{
-				StringBuilder builder = new StringBuilder(StringTable.qv(334897777));
+				StringBuilder builder = new StringBuilder(StringTable.Get(334897777));
 				bool first = true;
 				if (GetServiceType() != null && __isset.type) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334898255));
+					builder.Append(StringTable.Get(334898255));
 					builder.Append(GetServiceType());
 				}
 				if (GetUrl() != null && __isset.url) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334892202));
+					builder.Append(StringTable.Get(334892202));
 					builder.Append(GetUrl());
 				}
 				if (GetLayerId() != null && __isset.layerId) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897683));
+					builder.Append(StringTable.Get(334897683));
 					builder.Append(GetLayerId());
 				}
 				if (__isset.minx) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897699));
+					builder.Append(StringTable.Get(334897699));
 					builder.Append(GetMinX());
 				}
 				if (__isset.miny) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897716));
+					builder.Append(StringTable.Get(334897716));
 					builder.Append(GetMinY());
 				}
 				if (__isset.maxx) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897721));
+					builder.Append(StringTable.Get(334897721));
 					builder.Append(GetMaxX());
 				}
 				if (__isset.maxy) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897866));
+					builder.Append(StringTable.Get(334897866));
 					builder.Append(GetMaxY());
 				}
 				if (GetCoordSystem() != null && __isset.coordSystem) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897887));
+					builder.Append(StringTable.Get(334897887));
 					builder.Append(GetCoordSystem());
 				}
 				if (GetImageType() != null && __isset.imageType) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897899));
+					builder.Append(StringTable.Get(334897899));
 					builder.Append(GetImageType());
 				}
 				if (__isset.width) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897913));
+					builder.Append(StringTable.Get(334897913));
 					builder.Append(GetWidth());
 				}
 				if (__isset.height) {
 					if (!first) {
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897803));
+					builder.Append(StringTable.Get(334897803));
 					builder.Append(GetHeight());
 				}
 				builder.Append(')');
@@ -365,7 +365,7 @@ namespace QualeRo
 				protocol.IncrementRecursionDepth();
 				try
 				{
-					StructHeader structHeader = new StructHeader(StringTable.qv(334897818));
+					StructHeader structHeader = new StructHeader(StringTable.Get(334897818));
 					protocol.WriteStructBegin(structHeader);
 					FieldHeader field = default(FieldHeader);
 					// Success is checked first, and error is considered only when success was
@@ -373,7 +373,7 @@ namespace QualeRo
 					// but null, neither field is written.
 					if (__isset.success) {
 						if (GetSuccess() != null) {
-							field.Name = StringTable.qv(334892156);
+							field.Name = StringTable.Get(334892156);
 							field.Type = TypeCode.String;
 							field.ID = 0;
 							protocol.WriteFieldBegin(field);
@@ -382,7 +382,7 @@ namespace QualeRo
 						}
 					} else if (__isset.error) {
 						if (GetError() != null) {
-							field.Name = StringTable.qv(334893011);
+							field.Name = StringTable.Get(334893011);
 							field.Type = TypeCode.Struct;
 							field.ID = 1;
 							protocol.WriteFieldBegin(field);
@@ -400,15 +400,15 @@ namespace QualeRo
 			}
 			public override string ToString()
 			{
-				StringBuilder builder = new StringBuilder(StringTable.qv(334897853));
+				StringBuilder builder = new StringBuilder(StringTable.Get(334897853));
 				bool first = true;
 				if (GetSuccess() != null && __isset.success) {
 					if (!first)
 					{
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334892086));
+					builder.Append(StringTable.Get(334892086));
 					// Appending a byte array prints its type name, not its contents. This keeps
 					// large images out of the text.
 					builder.Append(GetSuccess());
@@ -416,11 +416,11 @@ namespace QualeRo
 				if (GetError() != null && __isset.error) {
 					if (!first)
 					{
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334892230));
-					builder.Append(GetError() == null ? StringTable.qv(334892232) : GetError().ToString());
+					builder.Append(StringTable.Get(334892230));
+					builder.Append(GetError() == null ? StringTable.Get(334892232) : GetError().ToString());
 				}
 				builder.Append(')');
 				return builder.ToString();
@@ -461,7 +461,7 @@ namespace QualeRo
 				protocol.IncrementRecursionDepth();
 				try
 				{
-					StructHeader structHeader = new StructHeader(StringTable.qv(334897501));
+					StructHeader structHeader = new StructHeader(StringTable.Get(334897501));
 					protocol.WriteStructBegin(structHeader);
 					protocol.WriteFieldStop();
 					protocol.WriteStructEnd();
@@ -473,7 +473,7 @@ namespace QualeRo
 			}
 			public override string ToString()
 			{
-				StringBuilder builder = new StringBuilder(StringTable.qv(334897515));
+				StringBuilder builder = new StringBuilder(StringTable.Get(334897515));
 				builder.Append(')');
 				return builder.ToString();
 			}
@@ -508,7 +508,7 @@ namespace QualeRo
 				protocol.IncrementRecursionDepth();
 				try
 				{
-					StructHeader structHeader = new StructHeader(StringTable.qv(334897414));
+					StructHeader structHeader = new StructHeader(StringTable.Get(334897414));
 					protocol.WriteStructBegin(structHeader);
 					protocol.WriteFieldStop();
 					protocol.WriteStructEnd();
@@ -520,7 +520,7 @@ namespace QualeRo
 			}
 			public override string ToString()
 			{
-				StringBuilder builder = new StringBuilder(StringTable.qv(334897429));
+				StringBuilder builder = new StringBuilder(StringTable.Get(334897429));
 				builder.Append(')');
 				return builder.ToString();
 			}
@@ -591,11 +591,11 @@ namespace QualeRo
 				protocol.IncrementRecursionDepth();
 				try
 				{
-					StructHeader structHeader = new StructHeader(StringTable.qv(334897441));
+					StructHeader structHeader = new StructHeader(StringTable.Get(334897441));
 					protocol.WriteStructBegin(structHeader);
 					FieldHeader field = default(FieldHeader);
 					if (GetListOfLicenseKeys() != null && __isset.listOfLicenseKeys) {
-						field.Name = StringTable.qv(334897601);
+						field.Name = StringTable.Get(334897601);
 						field.Type = TypeCode.List;
 						field.ID = 1;
 						protocol.WriteFieldBegin(field);
@@ -620,15 +620,15 @@ namespace QualeRo
 			}
 			public override string ToString()
 			{
-				StringBuilder builder = new StringBuilder(StringTable.qv(334897625));
+				StringBuilder builder = new StringBuilder(StringTable.Get(334897625));
 				bool first = true;
 				if (GetListOfLicenseKeys() != null && __isset.listOfLicenseKeys) {
 					if (!first)
 					{
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334897542));
+					builder.Append(StringTable.Get(334897542));
 					// Appending a List prints its type name, not the keys.
 					builder.Append(GetListOfLicenseKeys());
 				}
@@ -696,13 +696,13 @@ namespace QualeRo
 				protocol.IncrementRecursionDepth();
 				try
 				{
-					StructHeader structHeader = new StructHeader(StringTable.qv(334897564));
+					StructHeader structHeader = new StructHeader(StringTable.Get(334897564));
 					protocol.WriteStructBegin(structHeader);
 					FieldHeader field = default(FieldHeader);
 					// The isset flag is tested before the null check, the reverse of the other
 					// records. Either order yields the same output.
 					if (__isset.success && GetSuccess() != null) {
-						field.Name = StringTable.qv(334892156);
+						field.Name = StringTable.Get(334892156);
 						field.Type = TypeCode.Struct;
 						field.ID = 0;
 						protocol.WriteFieldBegin(field);
@@ -719,16 +719,16 @@ namespace QualeRo
 			}
 			public override string ToString()
 			{
-				StringBuilder builder = new StringBuilder(StringTable.qv(334897594));
+				StringBuilder builder = new StringBuilder(StringTable.Get(334897594));
 				bool first = true;
 				if (GetSuccess() != null && __isset.success) {
 					if (!first)
 					{
-						builder.Append(StringTable.qv(334889800));
+						builder.Append(StringTable.Get(334889800));
 					}
 					first = false;
-					builder.Append(StringTable.qv(334892086));
-					builder.Append(GetSuccess() == null ? StringTable.qv(334892232) : GetSuccess().ToString());
+					builder.Append(StringTable.Get(334892086));
+					builder.Append(GetSuccess() == null ? StringTable.Get(334892232) : GetSuccess().ToString());
 				}
 				builder.Append(')');
 				return builder.ToString();

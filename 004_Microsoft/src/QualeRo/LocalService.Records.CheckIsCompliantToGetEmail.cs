@@ -97,7 +97,7 @@ namespace QualeRo
         {
           // The header opens the record. The two calls after the field block must come in this
           // order to close it; without them the reader never sees its stop marker.
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334891324 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334891324 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           // One header value is reused for every field. Each block sets its name, type and id
@@ -105,7 +105,7 @@ namespace QualeRo
           fieldHeader = default( FieldHeader );
           if ( this.__isset.success )
           {
-            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Name = StringTable.Get( 334892156 );
             fieldHeader.Type = TypeCode.Bool;
             fieldHeader.ID = 0;
             protocol.WriteFieldBegin( fieldHeader );
@@ -128,15 +128,15 @@ namespace QualeRo
       /// </summary>
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334891486 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334891486 ) );
         bool first = true;
         if ( this.__isset.success )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892086 ) );
+          stringBuilder.Append( StringTable.Get( 334892086 ) );
           stringBuilder.Append( this.GetSuccess() );
         }
         stringBuilder.Append( ')' );
@@ -254,7 +254,7 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334893516 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334893516 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
@@ -262,7 +262,7 @@ namespace QualeRo
           // writer, and a non-null value without the flag is never sent.
           if ( this.GetApplicationName() != null && this.__isset.applicationName )
           {
-            fieldHeader.Name = StringTable.qv( 334891369 );
+            fieldHeader.Name = StringTable.Get( 334891369 );
             fieldHeader.Type = TypeCode.String;
             fieldHeader.ID = 1;
             protocol.WriteFieldBegin( fieldHeader );
@@ -273,7 +273,7 @@ namespace QualeRo
           // still written.
           if ( this.__isset.pid )
           {
-            fieldHeader.Name = StringTable.qv( 334893539 );
+            fieldHeader.Name = StringTable.Get( 334893539 );
             fieldHeader.Type = TypeCode.I32;
             fieldHeader.ID = 2;
             protocol.WriteFieldBegin( fieldHeader );
@@ -295,24 +295,24 @@ namespace QualeRo
       /// </summary>
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334893545 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334893545 ) );
         bool first = true;
         if ( this.GetApplicationName() != null && this.__isset.applicationName )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334891300 ) );
+          stringBuilder.Append( StringTable.Get( 334891300 ) );
           stringBuilder.Append( this.GetApplicationName() );
         }
         if ( this.__isset.pid )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334893453 ) );
+          stringBuilder.Append( StringTable.Get( 334893453 ) );
           stringBuilder.Append( this.GetPid() );
         }
         stringBuilder.Append( ')' );
@@ -372,7 +372,7 @@ namespace QualeRo
         {
           // Only the opening header and the two closing calls are written, so the output is an
           // empty record.
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334893457 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334893457 ) );
           protocol.WriteStructBegin( structHeader );
           protocol.WriteFieldStop();
           protocol.WriteStructEnd();
@@ -385,7 +385,7 @@ namespace QualeRo
 
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334893490 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334893490 ) );
         stringBuilder.Append( ')' );
         return stringBuilder.ToString();
       }
@@ -432,7 +432,7 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334893140 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334893140 ) );
           protocol.WriteStructBegin( structHeader );
           protocol.WriteFieldStop();
           protocol.WriteStructEnd();
@@ -445,7 +445,7 @@ namespace QualeRo
 
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334893167 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334893167 ) );
         stringBuilder.Append( ')' );
         return stringBuilder.ToString();
       }
@@ -548,7 +548,7 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334893063 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334893063 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
@@ -556,7 +556,7 @@ namespace QualeRo
           // success is written and the error is dropped.
           if ( this.__isset.success )
           {
-            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Name = StringTable.Get( 334892156 );
             fieldHeader.Type = TypeCode.Bool;
             fieldHeader.ID = 0;
             protocol.WriteFieldBegin( fieldHeader );
@@ -565,7 +565,7 @@ namespace QualeRo
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Name = StringTable.Get( 334893011 );
             fieldHeader.Type = TypeCode.Struct;
             fieldHeader.ID = 1;
             protocol.WriteFieldBegin( fieldHeader );
@@ -587,27 +587,27 @@ namespace QualeRo
       /// </summary>
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334893084 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334893084 ) );
         bool first = true;
         if ( this.__isset.success )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892086 ) );
+          stringBuilder.Append( StringTable.Get( 334892086 ) );
           stringBuilder.Append( this.GetSuccess() );
         }
         if ( this.GetError() != null && this.__isset.error )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892230 ) );
+          stringBuilder.Append( StringTable.Get( 334892230 ) );
           // The null branch never runs, because the enclosing condition already requires a
           // non-null error.
-          stringBuilder.Append( this.GetError() == null ? StringTable.qv( 334892232 ) : this.GetError().ToString() );
+          stringBuilder.Append( this.GetError() == null ? StringTable.Get( 334892232 ) : this.GetError().ToString() );
         }
         stringBuilder.Append( ')' );
         return stringBuilder.ToString();
@@ -713,7 +713,7 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334893106 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334893106 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
@@ -721,7 +721,7 @@ namespace QualeRo
           // is valid and gives a record that holds only id 2.
           if ( this.GetProductName() != null && this.__isset.productName )
           {
-            fieldHeader.Name = StringTable.qv( 334893273 );
+            fieldHeader.Name = StringTable.Get( 334893273 );
             fieldHeader.Type = TypeCode.String;
             fieldHeader.ID = 1;
             protocol.WriteFieldBegin( fieldHeader );
@@ -730,7 +730,7 @@ namespace QualeRo
           }
           if ( this.GetVersion() != null && this.__isset.version )
           {
-            fieldHeader.Name = StringTable.qv( 334891838 );
+            fieldHeader.Name = StringTable.Get( 334891838 );
             fieldHeader.Type = TypeCode.String;
             fieldHeader.ID = 2;
             protocol.WriteFieldBegin( fieldHeader );
@@ -751,24 +751,24 @@ namespace QualeRo
       /// </summary>
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334893303 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334893303 ) );
         bool first = true;
         if ( this.GetProductName() != null && this.__isset.productName )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334889643 ) );
+          stringBuilder.Append( StringTable.Get( 334889643 ) );
           stringBuilder.Append( this.GetProductName() );
         }
         if ( this.GetVersion() != null && this.__isset.version )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334889287 ) );
+          stringBuilder.Append( StringTable.Get( 334889287 ) );
           stringBuilder.Append( this.GetVersion() );
         }
         stringBuilder.Append( ')' );
@@ -878,14 +878,14 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334893211 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334893211 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           // If both flags are on, success is written and the error is not.
           if ( this.__isset.success )
           {
-            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Name = StringTable.Get( 334892156 );
             fieldHeader.Type = TypeCode.Bool;
             fieldHeader.ID = 0;
             protocol.WriteFieldBegin( fieldHeader );
@@ -894,7 +894,7 @@ namespace QualeRo
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Name = StringTable.Get( 334893011 );
             fieldHeader.Type = TypeCode.Struct;
             fieldHeader.ID = 1;
             protocol.WriteFieldBegin( fieldHeader );
@@ -913,25 +913,25 @@ namespace QualeRo
       public override string ToString()
       {
         // Both fields can appear here even though Write would send only one.
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334896972 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334896972 ) );
         bool first = true;
         if ( this.__isset.success )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892086 ) );
+          stringBuilder.Append( StringTable.Get( 334892086 ) );
           stringBuilder.Append( this.GetSuccess() );
         }
         if ( this.GetError() != null && this.__isset.error )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892230 ) );
-          stringBuilder.Append( this.GetError() == null ? StringTable.qv( 334892232 ) : this.GetError().ToString() );
+          stringBuilder.Append( StringTable.Get( 334892230 ) );
+          stringBuilder.Append( this.GetError() == null ? StringTable.Get( 334892232 ) : this.GetError().ToString() );
         }
         stringBuilder.Append( ')' );
         return stringBuilder.ToString();
@@ -1076,13 +1076,13 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334897022 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334897022 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
           if ( this.GetProductName() != null && this.__isset.productName )
           {
-            fieldHeader.Name = StringTable.qv( 334893273 );
+            fieldHeader.Name = StringTable.Get( 334893273 );
             fieldHeader.Type = TypeCode.String;
             fieldHeader.ID = 1;
             protocol.WriteFieldBegin( fieldHeader );
@@ -1091,7 +1091,7 @@ namespace QualeRo
           }
           if ( this.GetVersion() != null && this.__isset.version )
           {
-            fieldHeader.Name = StringTable.qv( 334891838 );
+            fieldHeader.Name = StringTable.Get( 334891838 );
             fieldHeader.Type = TypeCode.String;
             fieldHeader.ID = 2;
             protocol.WriteFieldBegin( fieldHeader );
@@ -1102,7 +1102,7 @@ namespace QualeRo
           // elements.
           if ( this.GetListOfLicenseKeysToSurrender() != null && this.__isset.listOfLicenseKeysToSurrender )
           {
-            fieldHeader.Name = StringTable.qv( 334896945 );
+            fieldHeader.Name = StringTable.Get( 334896945 );
             fieldHeader.Type = TypeCode.List;
             fieldHeader.ID = 3;
             protocol.WriteFieldBegin( fieldHeader );
@@ -1127,33 +1127,33 @@ namespace QualeRo
 
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334897116 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334897116 ) );
         bool first = true;
         if ( this.GetProductName() != null && this.__isset.productName )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334889643 ) );
+          stringBuilder.Append( StringTable.Get( 334889643 ) );
           stringBuilder.Append( this.GetProductName() );
         }
         if ( this.GetVersion() != null && this.__isset.version )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334889287 ) );
+          stringBuilder.Append( StringTable.Get( 334889287 ) );
           stringBuilder.Append( this.GetVersion() );
         }
         if ( this.GetListOfLicenseKeysToSurrender() != null && this.__isset.listOfLicenseKeysToSurrender )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334897052 ) );
+          stringBuilder.Append( StringTable.Get( 334897052 ) );
           // The list is appended as an object, so StringBuilder uses List<T>.ToString. That gives
           // the type name, not the keys.
           stringBuilder.Append( (object) this.GetListOfLicenseKeysToSurrender() );
@@ -1269,7 +1269,7 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334897081 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334897081 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
@@ -1279,7 +1279,7 @@ namespace QualeRo
           {
             if ( this.GetSuccess() != null )
             {
-              fieldHeader.Name = StringTable.qv( 334892156 );
+              fieldHeader.Name = StringTable.Get( 334892156 );
               fieldHeader.Type = TypeCode.Struct;
               fieldHeader.ID = 0;
               protocol.WriteFieldBegin( fieldHeader );
@@ -1289,7 +1289,7 @@ namespace QualeRo
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Name = StringTable.Get( 334893011 );
             fieldHeader.Type = TypeCode.Struct;
             fieldHeader.ID = 1;
             protocol.WriteFieldBegin( fieldHeader );
@@ -1307,29 +1307,29 @@ namespace QualeRo
 
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334896646 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334896646 ) );
         bool first = true;
         // Each field is shown only when it is both non-null and flagged, so a null success under
         // its flag prints nothing.
         if ( this.GetSuccess() != null && this.__isset.success )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892086 ) );
+          stringBuilder.Append( StringTable.Get( 334892086 ) );
           // The null branch can't be reached here, because the enclosing condition already rules
           // out null.
-          stringBuilder.Append( this.GetSuccess() == null ? StringTable.qv( 334892232 ) : this.GetSuccess().ToString() );
+          stringBuilder.Append( this.GetSuccess() == null ? StringTable.Get( 334892232 ) : this.GetSuccess().ToString() );
         }
         if ( this.GetError() != null && this.__isset.error )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892230 ) );
-          stringBuilder.Append( this.GetError() == null ? StringTable.qv( 334892232 ) : this.GetError().ToString() );
+          stringBuilder.Append( StringTable.Get( 334892230 ) );
+          stringBuilder.Append( this.GetError() == null ? StringTable.Get( 334892232 ) : this.GetError().ToString() );
         }
         stringBuilder.Append( ')' );
         return stringBuilder.ToString();
@@ -1385,7 +1385,7 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334896836 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334896836 ) );
           protocol.WriteStructBegin( structHeader );
           protocol.WriteFieldStop();
           protocol.WriteStructEnd();
@@ -1398,7 +1398,7 @@ namespace QualeRo
 
       public override string ToString()
       {
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334896870 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334896870 ) );
         stringBuilder.Append( ')' );
         return stringBuilder.ToString();
       }
@@ -1499,7 +1499,7 @@ namespace QualeRo
         protocol.IncrementRecursionDepth();
         try
         {
-          StructHeader structHeader = new StructHeader( StringTable.qv( 334896889 ) );
+          StructHeader structHeader = new StructHeader( StringTable.Get( 334896889 ) );
           protocol.WriteStructBegin( structHeader );
           FieldHeader fieldHeader;
           fieldHeader = default( FieldHeader );
@@ -1507,7 +1507,7 @@ namespace QualeRo
           // only when no count is flagged.
           if ( this.__isset.success )
           {
-            fieldHeader.Name = StringTable.qv( 334892156 );
+            fieldHeader.Name = StringTable.Get( 334892156 );
             fieldHeader.Type = TypeCode.I32;
             fieldHeader.ID = 0;
             protocol.WriteFieldBegin( fieldHeader );
@@ -1516,7 +1516,7 @@ namespace QualeRo
           }
           else if ( this.__isset.error && this.GetError() != null )
           {
-            fieldHeader.Name = StringTable.qv( 334893011 );
+            fieldHeader.Name = StringTable.Get( 334893011 );
             fieldHeader.Type = TypeCode.Struct;
             fieldHeader.ID = 1;
             protocol.WriteFieldBegin( fieldHeader );
@@ -1536,25 +1536,25 @@ namespace QualeRo
       {
         // The count is printed as a decimal int. The error follows after the separator when it is
         // also set.
-        StringBuilder stringBuilder = new StringBuilder( StringTable.qv( 334896793 ) );
+        StringBuilder stringBuilder = new StringBuilder( StringTable.Get( 334896793 ) );
         bool first = true;
         if ( this.__isset.success )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892086 ) );
+          stringBuilder.Append( StringTable.Get( 334892086 ) );
           stringBuilder.Append( this.GetSuccess() );
         }
         if ( this.GetError() != null && this.__isset.error )
         {
           if ( !first )
-            stringBuilder.Append( StringTable.qv( 334889800 ) );
+            stringBuilder.Append( StringTable.Get( 334889800 ) );
           
           first = false;
-          stringBuilder.Append( StringTable.qv( 334892230 ) );
-          stringBuilder.Append( this.GetError() == null ? StringTable.qv( 334892232 ) : this.GetError().ToString() );
+          stringBuilder.Append( StringTable.Get( 334892230 ) );
+          stringBuilder.Append( this.GetError() == null ? StringTable.Get( 334892232 ) : this.GetError().ToString() );
         }
         stringBuilder.Append( ')' );
         return stringBuilder.ToString();

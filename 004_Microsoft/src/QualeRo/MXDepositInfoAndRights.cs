@@ -148,13 +148,13 @@ namespace QualeRo
 			protocol.IncrementRecursionDepth();
 			try
 			{
-				StructHeader structHeader = new StructHeader(StringTable.qv(334897241));
+				StructHeader structHeader = new StructHeader(StringTable.Get(334897241));
 				protocol.WriteStructBegin(structHeader);
 				FieldHeader field = default(FieldHeader);
 				// The bool is written whenever it was set, including when it is false. Readers can
 				// tell an explicit false from an absent field only through this.
 				if (__isset.hasMXDepositRight) {
-					field.Name = StringTable.qv(334897269);
+					field.Name = StringTable.Get(334897269);
 					field.Type = TypeCode.Bool;
 					field.ID = 1;
 					protocol.WriteFieldBegin(field);
@@ -162,7 +162,7 @@ namespace QualeRo
 					protocol.WriteFieldEnd();
 				}
 				if ((null != GetBaseUrl()) && (__isset.baseUrl)) {
-					field.Name = StringTable.qv(334897165);
+					field.Name = StringTable.Get(334897165);
 					field.Type = TypeCode.String;
 					field.ID = 2;
 					protocol.WriteFieldBegin(field);
@@ -170,7 +170,7 @@ namespace QualeRo
 					protocol.WriteFieldEnd();
 				}
 				if ((null != GetApiVersionPrefix()) && (__isset.apiVersionPrefix)) {
-					field.Name = StringTable.qv(334897183);
+					field.Name = StringTable.Get(334897183);
 					field.Type = TypeCode.String;
 					field.ID = 3;
 					protocol.WriteFieldBegin(field);
@@ -178,7 +178,7 @@ namespace QualeRo
 					protocol.WriteFieldEnd();
 				}
 				if ((null != GetApiKey()) && (__isset.apiKey)) {
-					field.Name = StringTable.qv(334897206);
+					field.Name = StringTable.Get(334897206);
 					field.Type = TypeCode.String;
 					field.ID = 4;
 					protocol.WriteFieldBegin(field);
@@ -186,7 +186,7 @@ namespace QualeRo
 					protocol.WriteFieldEnd();
 				}
 				if ((null != GetUserKey()) && (__isset.userKey)) {
-					field.Name = StringTable.qv(334897211);
+					field.Name = StringTable.Get(334897211);
 					field.Type = TypeCode.String;
 					field.ID = 5;
 					protocol.WriteFieldBegin(field);
@@ -194,7 +194,7 @@ namespace QualeRo
 					protocol.WriteFieldEnd();
 				}
 				if ((null != GetDatabaseID()) && (__isset.databaseID)) {
-					field.Name = StringTable.qv(334897357);
+					field.Name = StringTable.Get(334897357);
 					field.Type = TypeCode.String;
 					field.ID = 6;
 					protocol.WriteFieldBegin(field);
@@ -215,60 +215,60 @@ namespace QualeRo
 		/// </summary>
 		public override string ToString()
 		{
-			StringBuilder builder = new StringBuilder(StringTable.qv(334897370));
+			StringBuilder builder = new StringBuilder(StringTable.Get(334897370));
 			bool first = true;
 			if (__isset.hasMXDepositRight) {
 				if (!first)
 				{
-					builder.Append(StringTable.qv(334889800));
+					builder.Append(StringTable.Get(334889800));
 				}
 				first = false;
-				builder.Append(StringTable.qv(334897399));
+				builder.Append(StringTable.Get(334897399));
 				builder.Append(GetHasMXDepositRight());
 			}
 			if ((null != GetBaseUrl()) && (__isset.baseUrl)) {
 				if (!first)
 				{
-					builder.Append(StringTable.qv(334889800));
+					builder.Append(StringTable.Get(334889800));
 				}
 				first = false;
-				builder.Append(StringTable.qv(334897293));
+				builder.Append(StringTable.Get(334897293));
 				builder.Append(GetBaseUrl());
 			}
 			if ((null != GetApiVersionPrefix()) && (__isset.apiVersionPrefix)) {
 				if (!first)
 				{
-					builder.Append(StringTable.qv(334889800));
+					builder.Append(StringTable.Get(334889800));
 				}
 				first = false;
-				builder.Append(StringTable.qv(334897309));
+				builder.Append(StringTable.Get(334897309));
 				builder.Append(GetApiVersionPrefix());
 			}
 			if ((null != GetApiKey()) && (__isset.apiKey)) {
 				if (!first)
 				{
-					builder.Append(StringTable.qv(334889800));
+					builder.Append(StringTable.Get(334889800));
 				}
 				first = false;
-				builder.Append(StringTable.qv(334897330));
+				builder.Append(StringTable.Get(334897330));
 				builder.Append(GetApiKey());
 			}
 			if ((null != GetUserKey()) && (__isset.userKey)) {
 				if (!first)
 				{
-					builder.Append(StringTable.qv(334889800));
+					builder.Append(StringTable.Get(334889800));
 				}
 				first = false;
-				builder.Append(StringTable.qv(334901061));
+				builder.Append(StringTable.Get(334901061));
 				builder.Append(GetUserKey());
 			}
 			if ((null != GetDatabaseID()) && (__isset.databaseID)) {
 				if (!first)
 				{
-					builder.Append(StringTable.qv(334889800));
+					builder.Append(StringTable.Get(334889800));
 				}
 				first = false;
-				builder.Append(StringTable.qv(334901077));
+				builder.Append(StringTable.Get(334901077));
 				builder.Append(GetDatabaseID());
 			}
 			builder.Append(')');
@@ -350,11 +350,11 @@ namespace QualeRo
 			protocol.IncrementRecursionDepth();
 			try
 			{
-				StructHeader structHeader = new StructHeader(StringTable.qv(334901088));
+				StructHeader structHeader = new StructHeader(StringTable.Get(334901088));
 				protocol.WriteStructBegin(structHeader);
 				FieldHeader field = default(FieldHeader);
 				if (GetListOfRightsAndDaysLeft() != null && __isset.listOfRightsAndDaysLeft) {
-					field.Name = StringTable.qv(334901109);
+					field.Name = StringTable.Get(334901109);
 					field.Type = TypeCode.Map;
 					field.ID = 1;
 					protocol.WriteFieldBegin(field);
@@ -381,15 +381,15 @@ namespace QualeRo
 		}
 		public override string ToString()
 		{
-			StringBuilder builder = new StringBuilder(StringTable.qv(334901015));
+			StringBuilder builder = new StringBuilder(StringTable.Get(334901015));
 			bool first = true;
 			if (GetListOfRightsAndDaysLeft() != null && __isset.listOfRightsAndDaysLeft) {
 				if (!first)
 				{
-					builder.Append(StringTable.qv(334889800));
+					builder.Append(StringTable.Get(334889800));
 				}
 				first = false;
-				builder.Append(StringTable.qv(334901017));
+				builder.Append(StringTable.Get(334901017));
 				// Appending the Dictionary prints its type name, not the rights or the day counts.
 				builder.Append(GetListOfRightsAndDaysLeft());
 			}

@@ -102,11 +102,11 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             Packages.Add(MainUtils.Package_32bit_Modules, new InstallPackage("GX Developer 32-bit Components", 8990552));
             Packages.Add(MainUtils.Package_ArcGIS_Pro_Add_In, new InstallPackage("ArcGIS Pro Add In", 6552288));
             Packages.Add(MainUtils.Package_ARC_Desktop_Extension, new InstallPackage("ArcGIS Extension", 242743296));
-            Packages.Add(MainUtils.Package_Integrated_Authoring, new InstallPackage(StringTable.qv(334935132), 3086960));
-            Packages.Add(MainUtils.Package_XPort_for_EDT_Groups, new InstallPackage(StringTable.qv(334935132), 1768236));
-            Packages.Add(MainUtils.Package_Presentation_Framework_App, new InstallPackage(StringTable.qv(334935132), 3327000));
-            Packages.Add(StringTable.qv(334935102), new InstallPackage(BundleVersion, 468836352));
-            Packages.Add(StringTable.qv(334935234), new InstallPackage(BundleVersion, 268836352));
+            Packages.Add(MainUtils.Package_Integrated_Authoring, new InstallPackage(StringTable.Get(334935132), 3086960));
+            Packages.Add(MainUtils.Package_XPort_for_EDT_Groups, new InstallPackage(StringTable.Get(334935132), 1768236));
+            Packages.Add(MainUtils.Package_Presentation_Framework_App, new InstallPackage(StringTable.Get(334935132), 3327000));
+            Packages.Add(StringTable.Get(334935102), new InstallPackage(BundleVersion, 468836352));
+            Packages.Add(StringTable.Get(334935234), new InstallPackage(BundleVersion, 268836352));
             // This entry has size 0 and its name is built from the version format.
             Packages.Add(MainUtils.Package_Iterate_All_Packages_Variable, new InstallPackage(string.Format(MainUtils.Variable_BundleVersion, BundleVersion), 0));
             this.ShowProgressMessage = true;
@@ -308,7 +308,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 // id once without throwing on a repeated plan.
                 expectedCachePayloads.Clear();
                 this.root_vm.InstallationViewModel.SetLaunchAction(Model.PlannedAction);
-                this.root_vm.InstallerDescription =  string.Format(StringTable.qv(334907232), RootViewModel.ProductName, Model.PlannedAction.ToString());
+                this.root_vm.InstallerDescription =  string.Format(StringTable.Get(334907232), RootViewModel.ProductName, Model.PlannedAction.ToString());
 
                 switch (Model.PlannedAction)
                 {
@@ -368,7 +368,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                             this.TimeMessage = GetResourceString("LBL_MSG_Install_Time");
                         }
                         Action_KeywordType = GetResourceString("LBL_MSG_Keyword_Progress_Install");
-                        All_Keyword_Text = GetResourceString(StringTable.qv(334934534));
+                        All_Keyword_Text = GetResourceString(StringTable.Get(334934534));
                         if (root_vm.runInstallProcedures != null)
                         {
 
@@ -459,7 +459,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 // not selected, an update leaves it alone and a plain change removes it. On
                 // Install, a group with nothing selected gets no request. Any other action keeps
                 // the engine's request.
-                if (e.PackageId.Equals(StringTable.qv(334934590), StringComparison.InvariantCultureIgnoreCase))
+                if (e.PackageId.Equals(StringTable.Get(334934590), StringComparison.InvariantCultureIgnoreCase))
                 {
                     bool om_selected = root_vm.InstallOMCoreFlag || root_vm.InstallOMEduFlag || root_vm.InstallOMTargetFlag || root_vm.InstallOMViewerFlag;
                     if (Model.PlannedAction == LaunchAction.Modify)
@@ -492,7 +492,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                         e.State = RequestState.None;
                     }
                 }
-                else if (e.PackageId.Equals(StringTable.qv(334934741), StringComparison.InvariantCultureIgnoreCase))
+                else if (e.PackageId.Equals(StringTable.Get(334934741), StringComparison.InvariantCultureIgnoreCase))
                 {
                     bool extension_selected = root_vm.InstallTFAFlag || root_vm.InstallPFAFlag || root_vm.InstallMIFlag;
                     if (Model.PlannedAction == LaunchAction.Modify)
@@ -551,7 +551,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                         }
                     }
 
-                    else if (e.PackageId.Equals(MainUtils.Package_SDK64, StringComparison.InvariantCultureIgnoreCase) || e.PackageId.Equals(StringTable.qv(334934590), StringComparison.InvariantCultureIgnoreCase))
+                    else if (e.PackageId.Equals(MainUtils.Package_SDK64, StringComparison.InvariantCultureIgnoreCase) || e.PackageId.Equals(StringTable.Get(334934590), StringComparison.InvariantCultureIgnoreCase))
                     {
                         if (root_vm.Installx64Flag && packageStates.ContainsKey(e.PackageId.ToLower()))
                         {
@@ -703,7 +703,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         {
             lock (this)
             {
-                Model.Engine.Log(LogLevel.Standard, $"{StringTable.qv(334934303)}{e.PackageOrContainerId} - {e.PayloadId} with result of {e.Result}, from source:{e.Source}");
+                Model.Engine.Log(LogLevel.Standard, $"{StringTable.Get(334934303)}{e.PackageOrContainerId} - {e.PayloadId} with result of {e.Result}, from source:{e.Source}");
 
                 // Kept so that the progress and complete handlers can tell which source the
                 // current payload came from.
