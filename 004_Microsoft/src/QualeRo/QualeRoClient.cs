@@ -555,11 +555,11 @@ namespace QualeRo
 			get { return userRights == null ? null : userRights.Keys.ToList(); }
 		}
 
-		public string GetRightsName(string num)
+		public string GetRightsName(string code)
 		{
-			if (userRights != null && userRights.Keys.Contains(num))
+			if (userRights != null && userRights.Keys.Contains(code))
 			{
-				return userRights[num];
+				return userRights[code];
 			}
 			return null;
 		}

@@ -69,15 +69,15 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             {
                 string flexIdPath = string.Empty;
                 string executablePath = string.Empty;
-                object obj = registryKey.GetValue("FlexID", null);
-                if (obj != null)
+                object flexIdValue = registryKey.GetValue("FlexID", null);
+                if (flexIdValue != null)
                 {
-                    flexIdPath = obj.ToString();
+                    flexIdPath = flexIdValue.ToString();
                 }
-                object obj2 = registryKey.GetValue("ExecutablePath", null);
-                if (obj2 != null)
+                object executablePathValue = registryKey.GetValue("ExecutablePath", null);
+                if (executablePathValue != null)
                 {
-                    executablePath = obj2.ToString();                    
+                    executablePath = executablePathValue.ToString();                    
                 }
 
                 if (!string.IsNullOrEmpty(flexIdPath))

@@ -30,16 +30,12 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         private static readonly Mutex bootstrapperMutex = new Mutex(true, "GMS Setup.exe");
 
         public static Model Model { get; private set; }
-        private static void SetModel(Model value) => Model = value;
 
         public static RootView View { get; private set; }
-        private static void SetView(RootView value) => View = value;
 
         public static CultureInfo Culture { get; set; } = null;
         public static QualeRoClient IxritraConnect { get; private set; }
-        private static void SetIxritraConnect(QualeRoClient value) => IxritraConnect = value;
         public static Dispatcher Dispatcher { get; private set; }
-        private static void SetDispatcher(Dispatcher value) => Dispatcher = value;
         #endregion
 
         private string _failureMessage;
@@ -148,7 +144,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
             Engine.Log(LogLevel.Verbose, "This Bootstrap instance has PID - ");
 
             // Establecemos el resourceassembly y creamos nuestro modelo y vistas predeterminadas
-            SetModel(new Model(this));
+            Model = new Model(this);
 
             // A different bundle that is already installed blocks only the Install action. Repair,
             // uninstall and layout carry on past this point. The quit happens before the
@@ -164,8 +160,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 return;
             }
 
-            SetDispatcher(System.Windows.Threading.Dispatcher.CurrentDispatcher);
-            SetIxritraConnect(new QualeRoClient());
+            Dispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
+            IxritraConnect = new QualeRoClient();
 
             if (Display.Full == Model.Command.Display || Display.Passive == Model.Command.Display)
             {
@@ -182,11 +178,11 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     Engine.Quit(Model.Result);
                 }
 
-                string carotaLanguageCode = LanguageUtilities.GetBurnBundleLanguageInRegistry();
+                string bundleLanguageCode = LanguageUtilities.GetBurnBundleLanguageInRegistry();
                 SlideDeck.Slides = SlideDeck.Slides_English;
-                if (!string.IsNullOrEmpty(carotaLanguageCode))
+                if (!string.IsNullOrEmpty(bundleLanguageCode))
                 {
-                    Culture = new CultureInfo(carotaLanguageCode);
+                    Culture = new CultureInfo(bundleLanguageCode);
                 }
                 else
                 {
@@ -317,7 +313,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                      if (Display.Full == Model.Command.Display || Display.Passive == Model.Command.Display)
                     {
                         Engine.Log(LogLevel.Verbose, "Launching View");
-                        SetView(new RootView(viewModel));
+                        View = new RootView(viewModel);
                         View.Show();
                         View.Activate();
                         View.Focus();
@@ -335,21 +331,21 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                     // Se sale cuando cerramos View y ya no tenemos acceso a estas variables en esta pasada
                     string mainProductName = Model.Engine.StringVariables[BurnVariables.MainProductName];
                     string installVersion = Model.Engine.StringVariables[BurnVariables.InstallVersion];
-                    Errors sqlError = null;
+                    Errors installError = null;
 
                     // Si hubo falla capturamos la razón en montaj.log
                     if (Model.InstallFailed)
                     {
-                        sqlError = ErrorHandling.GetErrorFromLog(viewModel.IsPatch);
+                        installError = ErrorHandling.GetErrorFromLog(viewModel.IsPatch);
                     }
 
                     // Cerramos bootstrapper anfitrión
                     Engine.Quit(Model.Result);
 
                     // Contamos la falla por internet
-                    if (sqlError != null)
+                    if (installError != null)
                     {
-                        IxritraConnect.LogInstallationError(sqlError, mainProductName, installVersion);
+                        IxritraConnect.LogInstallationError(installError, mainProductName, installVersion);
                     }
                 }
             }
@@ -368,7 +364,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
                 IxritraConnect.LicenseKeysToSurrender = new List<string>();
 
                 // Mientras el bundle esté en install mostramos el form of death
-                if ((int)LaunchAction.Install == (int)Model.Command.Action)
+                if (LaunchAction.Install == Model.Command.Action)
                 {
                     //
                     // Buscamos si el usuario tiene licencias disponibles para firmar
