@@ -38,7 +38,7 @@ namespace ClassLibrary
         public const string TFA_UPGRADECODE = "{5B0C3D2E-7A41-4C58-9E0F-1D2A3B4C5D65}";
         public const string PFA_UPGRADECODE = "{5B0C3D2E-7A41-4C58-9E0F-1D2A3B4C5D66}";
         public const string MONTAJCONNECT_UPGRADECODE = "{5B0C3D2E-7A41-4C58-9E0F-1D2A3B4C5D67}";
-        public const string ONLINMEAPP_UPGRADECODE = "{5B0C3D2E-7A41-4C58-9E0F-1D2A3B4C5D68}";
+        public const string ONLINEAPP_UPGRADECODE = "{5B0C3D2E-7A41-4C58-9E0F-1D2A3B4C5D68}";
 
         // Product labels reported with each earlier install.
         public const string OMPRODUCT = "Oasis montaj";

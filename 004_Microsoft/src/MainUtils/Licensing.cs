@@ -31,7 +31,7 @@ namespace MainUtils
             // whose value text is exactly "ON"; the match is case-sensitive, and any missing step
             // yields an empty list, never null.
             List<string> list = new List<string>();
-            string installLocation = MSI.GetInstallLocation(Constants.ONLINMEAPP_UPGRADECODE);
+            string installLocation = MSI.GetInstallLocation(Constants.ONLINEAPP_UPGRADECODE);
             string registryName = Utilities.GetRegistryNameFromInstallLocation(installLocation);
 
             if (!string.IsNullOrEmpty(registryName))
