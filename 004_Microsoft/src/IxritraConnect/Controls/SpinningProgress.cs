@@ -36,8 +36,5 @@ namespace IxritraConnect.Controls
 
         /// <summary>The canvas holding the dots.</summary>
         public Canvas IconPanel { get; }
-
-        /// <summary>The same canvas under its other name.</summary>
-        public Canvas sr => IconPanel;
     }
 }
