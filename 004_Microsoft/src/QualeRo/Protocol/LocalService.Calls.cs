@@ -294,7 +294,7 @@ namespace QualeRo
                 var args = new logApplicationIsAlive_args();
                 args.SetProductCode(name);
                 args.SetParameters(properties);
-                var result = Call(StringTable.Get(334893647), args, new logApplicationIsAlive_result());
+                Call(StringTable.Get(334893647), args, new logApplicationIsAlive_result());
             }
 
             public string GetMachineId()
@@ -382,7 +382,7 @@ namespace QualeRo
                 args.SetInstallCode(name);
                 args.SetVersion(value);
                 args.SetSilent(flag);
-                var result = Call(StringTable.Get(334891115), args, new checkForSoftwareUpdates_result());
+                Call(StringTable.Get(334891115), args, new checkForSoftwareUpdates_result());
             }
 
             public void SetNumber(string name, string value, int number)
@@ -391,7 +391,7 @@ namespace QualeRo
                 args.SetApplicationName(name);
                 args.SetApplicationVersion(value);
                 args.SetPid(number);
-                var result = Call(StringTable.Get(334893608), args, new openCompliance_result());
+                Call(StringTable.Get(334893608), args, new openCompliance_result());
             }
 
             public void SetCount(string name, int count)
@@ -399,7 +399,7 @@ namespace QualeRo
                 var args = new closeCompliance_args();
                 args.SetApplicationName(name);
                 args.SetPid(count);
-                var result = Call(StringTable.Get(334894864), args, new closeCompliance_result());
+                Call(StringTable.Get(334894864), args, new closeCompliance_result());
             }
 
             public bool IsValid(string name)
